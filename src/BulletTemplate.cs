@@ -1,0 +1,134 @@
+using System;
+using System.Collections.Generic;
+
+/// <summary>
+/// One row of the projectile table: thirteen cells per row, in the order read below.
+/// </summary>
+public class BulletTemplate
+{
+	public string key;
+
+	public int Type;
+
+	public string PrefabsName;
+
+	public float Radius;
+
+	public string ItemTrunk;
+
+	public string Icon;
+
+	public string Trail;
+
+	public int TrailType;
+
+	public string fireSound;
+
+	public string hitSound;
+
+	public string hitEffect;
+
+	public string reflectSound;
+
+	public string reflectEffect;
+
+	protected static Dictionary<string, BulletTemplate> msData = new Dictionary<string, BulletTemplate>();
+
+	protected static string sCSV = "";
+
+	protected static bool sInitialized = false;
+
+	public static void SetSerializeCsv(string csv)
+	{
+		sCSV = csv;
+		sInitialized = false;
+	}
+
+	protected static void Serialize()
+	{
+		if (sInitialized)
+		{
+			return;
+		}
+		sInitialized = true;
+		ConfigManager.Initialize();
+		msData.Clear();
+		string[] array = sCSV.Split(new string[1]
+		{
+			"%-%\n"
+		}, StringSplitOptions.None);
+		foreach (string text in array)
+		{
+			string[] array2 = text.Split(new string[1]
+			{
+				"%^%"
+			}, StringSplitOptions.None);
+			BulletTemplate bulletTemplate = new BulletTemplate();
+			bulletTemplate.key = array2[0];
+			// A cell that fails int.TryParse sets the field to 0 and does not throw, so a mistyped
+			// cell shows up as type 0.
+			int.TryParse(array2[1], out bulletTemplate.Type);
+			bulletTemplate.PrefabsName = array2[2];
+			// float.TryParse uses the current culture, so a cell such as "0.5" can read
+			// differently where the decimal mark is a comma. A failed parse leaves 0.
+			float.TryParse(array2[3], out bulletTemplate.Radius);
+			bulletTemplate.ItemTrunk = array2[4];
+			bulletTemplate.Icon = array2[5];
+			bulletTemplate.Trail = array2[6];
+			int.TryParse(array2[7], out bulletTemplate.TrailType);
+			bulletTemplate.fireSound = array2[8];
+			bulletTemplate.hitSound = array2[9];
+			bulletTemplate.hitEffect = array2[10];
+			bulletTemplate.reflectSound = array2[11];
+			bulletTemplate.reflectEffect = array2[12];
+			msData.Add(bulletTemplate.key, bulletTemplate);
+		}
+	}
+
+	/// <summary>
+	/// With keys 3 and 1 the prefix is "3:1:". It matches keys "3:1" and "3:1:7" but not "3:10",
+	/// and with no keys every row matches.
+	/// </summary>
+	public static List<BulletTemplate> Lis(params object[] keys)
+	{
+		Serialize();
+		string text = "";
+		foreach (object obj in keys)
+		{
+			text = text + obj.ToString() + ":";
+		}
+		List<BulletTemplate> list = new List<BulletTemplate>();
+		foreach (KeyValuePair<string, BulletTemplate> item in msData)
+		{
+			if ((item.Key.ToString() + ":").StartsWith(text))
+			{
+				list.Add(item.Value);
+			}
+		}
+		return list;
+	}
+
+	public static Dictionary<string, BulletTemplate> Dic()
+	{
+		Serialize();
+		return msData;
+	}
+
+	public static BulletTemplate Tem(params object[] keys)
+	{
+		Serialize();
+		string text = keys[0].ToString();
+		if (keys.Length > 1)
+		{
+			for (int i = 1; i < keys.Length; i++)
+			{
+				text = text + ":" + keys[i].ToString();
+			}
+		}
+		if (msData.TryGetValue(text.ToString(), out var value))
+		{
+			return value;
+		}
+		return null;
+	}
+}

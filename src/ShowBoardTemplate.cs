@@ -1,0 +1,113 @@
+using System;
+using System.Collections.Generic;
+
+/// <summary>
+/// One display board. Character rows reference these by id through their ShowBoard cell.
+/// </summary>
+public class ShowBoardTemplate
+{
+	public string key;
+
+	public int Type;
+
+	public float ShowInterval;
+
+	public float BulletDelay;
+
+	public string PrefabsName;
+
+	public string BodyName;
+
+	protected static Dictionary<string, ShowBoardTemplate> msData = new Dictionary<string, ShowBoardTemplate>();
+
+	protected static string sCSV = "";
+
+	protected static bool sInitialized = false;
+
+	public static void SetSerializeCsv(string csv)
+	{
+		sCSV = csv;
+		sInitialized = false;
+	}
+
+	protected static void Serialize()
+	{
+		if (sInitialized)
+		{
+			return;
+		}
+		sInitialized = true;
+		// This call loads every table's text on first use. Placing it before msData.Clear and the
+		// split means sCSV is filled before parsing.
+		ConfigManager.Initialize();
+		msData.Clear();
+		string[] array = sCSV.Split(new string[1]
+		{
+			"%-%\n"
+		}, StringSplitOptions.None);
+		foreach (string text in array)
+		{
+			string[] array2 = text.Split(new string[1]
+			{
+				"%^%"
+			}, StringSplitOptions.None);
+			ShowBoardTemplate showBoardTemplate = new ShowBoardTemplate();
+			showBoardTemplate.key = array2[0];
+			int.TryParse(array2[1], out showBoardTemplate.Type);
+			// ShowInterval and BulletDelay use culture-dependent float.TryParse, and a failed
+			// parse leaves 0.
+			float.TryParse(array2[2], out showBoardTemplate.ShowInterval);
+			float.TryParse(array2[3], out showBoardTemplate.BulletDelay);
+			showBoardTemplate.PrefabsName = array2[4];
+			showBoardTemplate.BodyName = array2[5];
+			msData.Add(showBoardTemplate.key, showBoardTemplate);
+		}
+	}
+
+	public static List<ShowBoardTemplate> Lis(params object[] keys)
+	{
+		Serialize();
+		string text = "";
+		foreach (object obj in keys)
+		{
+			text = text + obj.ToString() + ":";
+		}
+		List<ShowBoardTemplate> list = new List<ShowBoardTemplate>();
+		foreach (KeyValuePair<string, ShowBoardTemplate> item in msData)
+		{
+			if ((item.Key.ToString() + ":").StartsWith(text))
+			{
+				list.Add(item.Value);
+			}
+		}
+		return list;
+	}
+
+	public static Dictionary<string, ShowBoardTemplate> Dic()
+	{
+		Serialize();
+		return msData;
+	}
+
+	/// <summary>
+	/// Returns null when no row matches, so callers that read fields from the result must check for
+	/// it.
+	/// </summary>
+	public static ShowBoardTemplate Tem(params object[] keys)
+	{
+		Serialize();
+		string text = keys[0].ToString();
+		if (keys.Length > 1)
+		{
+			for (int i = 1; i < keys.Length; i++)
+			{
+				text = text + ":" + keys[i].ToString();
+			}
+		}
+		if (msData.TryGetValue(text.ToString(), out var value))
+		{
+			return value;
+		}
+		return null;
+	}
+}
