@@ -1,7 +1,5 @@
 using UnityEngine;
-using UnityEngine.Networking;
 using DG.Tweening;
-using IxreTor;
 
 public partial class CharacterScene : SceneBase
 {
@@ -10,6 +8,174 @@ public partial class CharacterScene : SceneBase
     /// the component, stores it in the matching m-field, and later reads return the stored
     /// reference. All of them call Unity APIs, so they must run on the main thread.
     /// </summary>
+    public GameObject ccEquipBtn
+    {
+        get
+        {
+            if (!mEquipBtn) mEquipBtn = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "EquipBtn");
+            return mEquipBtn;
+        }
+    }
+    public Transform ccEquipBtnTransform
+    {
+        get
+        {
+            if (!mEquipBtnTransform) mEquipBtnTransform = ccEquipBtn.transform;
+            return mEquipBtnTransform;
+        }
+    }
+    public UnityEngine.UI.Image ccEquipBtn_Image
+    {
+        get
+        {
+            if (mEquipBtn_Image == null) mEquipBtn_Image = ccEquipBtn.GetComponent<UnityEngine.UI.Image>();
+            return mEquipBtn_Image;
+        }
+    }
+    public CustomButton ccEquipBtn_CustomButton
+    {
+        get
+        {
+            if (mEquipBtn_CustomButton == null) mEquipBtn_CustomButton = ccEquipBtn.GetComponent<CustomButton>();
+            return mEquipBtn_CustomButton;
+        }
+    }
+    public GameObject ccEquipBtnLabel
+    {
+        get
+        {
+            if (!mEquipBtnLabel) mEquipBtnLabel = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "EquipBtnLabel");
+            return mEquipBtnLabel;
+        }
+    }
+    public UnityEngine.UI.Text ccEquipBtnLabel_Text
+    {
+        get
+        {
+            if (mEquipBtnLabel_Text == null) mEquipBtnLabel_Text = ccEquipBtnLabel.GetComponent<UnityEngine.UI.Text>();
+            return mEquipBtnLabel_Text;
+        }
+    }
+    public GameObject ccCharacterInroLabel
+    {
+        get
+        {
+            if (!mCharacterInroLabel) mCharacterInroLabel = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "CharacterInroLabel");
+            return mCharacterInroLabel;
+        }
+    }
+    public UnityEngine.UI.Text ccCharacterInroLabel_Text
+    {
+        get
+        {
+            if (mCharacterInroLabel_Text == null) mCharacterInroLabel_Text = ccCharacterInroLabel.GetComponent<UnityEngine.UI.Text>();
+            return mCharacterInroLabel_Text;
+        }
+    }
+    public GameObject ccAbilityNode
+    {
+        get
+        {
+            if (!mAbilityNode) mAbilityNode = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "AbilityNode");
+            return mAbilityNode;
+        }
+    }
+    public Transform ccAbilityNodeTransform
+    {
+        get
+        {
+            if (!mAbilityNodeTransform) mAbilityNodeTransform = ccAbilityNode.transform;
+            return mAbilityNodeTransform;
+        }
+    }
+    public GameObject ccAbilityIcon
+    {
+        get
+        {
+            if (!mAbilityIcon) mAbilityIcon = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "AbilityIcon");
+            return mAbilityIcon;
+        }
+    }
+    public UnityEngine.UI.Image ccAbilityIcon_Image
+    {
+        get
+        {
+            if (mAbilityIcon_Image == null) mAbilityIcon_Image = ccAbilityIcon.GetComponent<UnityEngine.UI.Image>();
+            return mAbilityIcon_Image;
+        }
+    }
+    public GameObject ccAbilityName
+    {
+        get
+        {
+            if (!mAbilityName) mAbilityName = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "AbilityName");
+            return mAbilityName;
+        }
+    }
+    public UnityEngine.UI.Text ccAbilityName_Text
+    {
+        get
+        {
+            if (mAbilityName_Text == null) mAbilityName_Text = ccAbilityName.GetComponent<UnityEngine.UI.Text>();
+            return mAbilityName_Text;
+        }
+    }
+    public GameObject ccAbilityPro
+    {
+        get
+        {
+            if (!mAbilityPro) mAbilityPro = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "AbilityPro");
+            return mAbilityPro;
+        }
+    }
+    public UnityEngine.UI.Image ccAbilityPro_Image
+    {
+        get
+        {
+            if (mAbilityPro_Image == null) mAbilityPro_Image = ccAbilityPro.GetComponent<UnityEngine.UI.Image>();
+            return mAbilityPro_Image;
+        }
+    }
+    public GameObject ccRecoverBtn
+    {
+        get
+        {
+            if (!mRecoverBtn) mRecoverBtn = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "RecoverBtn");
+            return mRecoverBtn;
+        }
+    }
+    public UnityEngine.UI.Image ccRecoverBtn_Image
+    {
+        get
+        {
+            if (mRecoverBtn_Image == null) mRecoverBtn_Image = ccRecoverBtn.GetComponent<UnityEngine.UI.Image>();
+            return mRecoverBtn_Image;
+        }
+    }
+    public CustomButton ccRecoverBtn_CustomButton
+    {
+        get
+        {
+            if (mRecoverBtn_CustomButton == null) mRecoverBtn_CustomButton = ccRecoverBtn.GetComponent<CustomButton>();
+            return mRecoverBtn_CustomButton;
+        }
+    }
+    public GameObject ccRBNormal
+    {
+        get
+        {
+            if (!mRBNormal) mRBNormal = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "RBNormal");
+            return mRBNormal;
+        }
+    }
+    public GameObject ccRBNLabel
+    {
+        get
+        {
+            if (!mRBNLabel) mRBNLabel = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "RBNLabel");
+            return mRBNLabel;
+        }
+    }
     public RectTransform ccRBNLabel_RectTransform
     {
         get
@@ -826,6 +992,342 @@ public partial class CharacterScene : SceneBase
         {
             if (mReddot_RectTransform == null) mReddot_RectTransform = ccReddot.GetComponent<RectTransform>();
             return mReddot_RectTransform;
+        }
+    }
+    public GameObject ccScrollLayer
+    {
+        get
+        {
+            if (!mScrollLayer) mScrollLayer = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "ScrollLayer");
+            return mScrollLayer;
+        }
+    }
+    public RectTransform ccScrollLayer_RectTransform
+    {
+        get
+        {
+            if (mScrollLayer_RectTransform == null) mScrollLayer_RectTransform = ccScrollLayer.GetComponent<RectTransform>();
+            return mScrollLayer_RectTransform;
+        }
+    }
+    public GameObject ccScrollView
+    {
+        get
+        {
+            if (!mScrollView) mScrollView = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "ScrollView");
+            return mScrollView;
+        }
+    }
+    public ScrollRectSwapperGrid ccScrollView_ScrollRectSwapperGrid
+    {
+        get
+        {
+            if (mScrollView_ScrollRectSwapperGrid == null) mScrollView_ScrollRectSwapperGrid = ccScrollView.GetComponent<ScrollRectSwapperGrid>();
+            return mScrollView_ScrollRectSwapperGrid;
+        }
+    }
+    public GameObject ccPopLayer
+    {
+        get
+        {
+            if (!mPopLayer) mPopLayer = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "PopLayer");
+            return mPopLayer;
+        }
+    }
+    public Transform ccPopLayerTransform
+    {
+        get
+        {
+            if (!mPopLayerTransform) mPopLayerTransform = ccPopLayer.transform;
+            return mPopLayerTransform;
+        }
+    }
+    public GameObject ccBackBtn
+    {
+        get
+        {
+            if (!mBackBtn) mBackBtn = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "BackBtn");
+            return mBackBtn;
+        }
+    }
+    public CustomButton ccBackBtn_CustomButton
+    {
+        get
+        {
+            if (mBackBtn_CustomButton == null) mBackBtn_CustomButton = ccBackBtn.GetComponent<CustomButton>();
+            return mBackBtn_CustomButton;
+        }
+    }
+    public GameObject ccCashBg
+    {
+        get
+        {
+            if (!mCashBg) mCashBg = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "CashBg");
+            return mCashBg;
+        }
+    }
+    public Transform ccCashBgTransform
+    {
+        get
+        {
+            if (!mCashBgTransform) mCashBgTransform = ccCashBg.transform;
+            return mCashBgTransform;
+        }
+    }
+    public GameObject ccCashLabel
+    {
+        get
+        {
+            if (!mCashLabel) mCashLabel = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "CashLabel");
+            return mCashLabel;
+        }
+    }
+    public UnityEngine.UI.Text ccCashLabel_Text
+    {
+        get
+        {
+            if (mCashLabel_Text == null) mCashLabel_Text = ccCashLabel.GetComponent<UnityEngine.UI.Text>();
+            return mCashLabel_Text;
+        }
+    }
+    public GameObject ccCharacterName
+    {
+        get
+        {
+            if (!mCharacterName) mCharacterName = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "CharacterName");
+            return mCharacterName;
+        }
+    }
+    public UnityEngine.UI.Text ccCharacterName_Text
+    {
+        get
+        {
+            if (mCharacterName_Text == null) mCharacterName_Text = ccCharacterName.GetComponent<UnityEngine.UI.Text>();
+            return mCharacterName_Text;
+        }
+    }
+    public GameObject ccPreviewIntroLabel
+    {
+        get
+        {
+            if (!mPreviewIntroLabel) mPreviewIntroLabel = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "PreviewIntroLabel");
+            return mPreviewIntroLabel;
+        }
+    }
+    public UnityEngine.UI.Text ccPreviewIntroLabel_Text
+    {
+        get
+        {
+            if (mPreviewIntroLabel_Text == null) mPreviewIntroLabel_Text = ccPreviewIntroLabel.GetComponent<UnityEngine.UI.Text>();
+            return mPreviewIntroLabel_Text;
+        }
+    }
+    public GameObject ccRareBg
+    {
+        get
+        {
+            if (!mRareBg) mRareBg = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "RareBg");
+            return mRareBg;
+        }
+    }
+    public UnityEngine.UI.Image ccRareBg_Image
+    {
+        get
+        {
+            if (mRareBg_Image == null) mRareBg_Image = ccRareBg.GetComponent<UnityEngine.UI.Image>();
+            return mRareBg_Image;
+        }
+    }
+    public GameObject ccRareLabel
+    {
+        get
+        {
+            if (!mRareLabel) mRareLabel = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "RareLabel");
+            return mRareLabel;
+        }
+    }
+    public UnityEngine.UI.Text ccRareLabel_Text
+    {
+        get
+        {
+            if (mRareLabel_Text == null) mRareLabel_Text = ccRareLabel.GetComponent<UnityEngine.UI.Text>();
+            return mRareLabel_Text;
+        }
+    }
+    public GameObject ccIntrosLayer
+    {
+        get
+        {
+            if (!mIntrosLayer) mIntrosLayer = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "IntrosLayer");
+            return mIntrosLayer;
+        }
+    }
+    public Transform ccIntrosLayerTransform
+    {
+        get
+        {
+            if (!mIntrosLayerTransform) mIntrosLayerTransform = ccIntrosLayer.transform;
+            return mIntrosLayerTransform;
+        }
+    }
+    public RectTransform ccIntrosLayer_RectTransform
+    {
+        get
+        {
+            if (mIntrosLayer_RectTransform == null) mIntrosLayer_RectTransform = ccIntrosLayer.GetComponent<RectTransform>();
+            return mIntrosLayer_RectTransform;
+        }
+    }
+    public GameObject ccIntros01
+    {
+        get
+        {
+            if (!mIntros01) mIntros01 = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "Intros01");
+            return mIntros01;
+        }
+    }
+    public RectTransform ccIntros01_RectTransform
+    {
+        get
+        {
+            if (mIntros01_RectTransform == null) mIntros01_RectTransform = ccIntros01.GetComponent<RectTransform>();
+            return mIntros01_RectTransform;
+        }
+    }
+    public CustomButton ccIntros01_CustomButton
+    {
+        get
+        {
+            if (mIntros01_CustomButton == null) mIntros01_CustomButton = ccIntros01.GetComponent<CustomButton>();
+            return mIntros01_CustomButton;
+        }
+    }
+    public GameObject ccIntros02
+    {
+        get
+        {
+            if (!mIntros02) mIntros02 = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "Intros02");
+            return mIntros02;
+        }
+    }
+    public RectTransform ccIntros02_RectTransform
+    {
+        get
+        {
+            if (mIntros02_RectTransform == null) mIntros02_RectTransform = ccIntros02.GetComponent<RectTransform>();
+            return mIntros02_RectTransform;
+        }
+    }
+    public CustomButton ccIntros02_CustomButton
+    {
+        get
+        {
+            if (mIntros02_CustomButton == null) mIntros02_CustomButton = ccIntros02.GetComponent<CustomButton>();
+            return mIntros02_CustomButton;
+        }
+    }
+    public GameObject ccIntros03
+    {
+        get
+        {
+            if (!mIntros03) mIntros03 = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "Intros03");
+            return mIntros03;
+        }
+    }
+    public RectTransform ccIntros03_RectTransform
+    {
+        get
+        {
+            if (mIntros03_RectTransform == null) mIntros03_RectTransform = ccIntros03.GetComponent<RectTransform>();
+            return mIntros03_RectTransform;
+        }
+    }
+    public CustomButton ccIntros03_CustomButton
+    {
+        get
+        {
+            if (mIntros03_CustomButton == null) mIntros03_CustomButton = ccIntros03.GetComponent<CustomButton>();
+            return mIntros03_CustomButton;
+        }
+    }
+    public GameObject ccIntros04
+    {
+        get
+        {
+            if (!mIntros04) mIntros04 = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "Intros04");
+            return mIntros04;
+        }
+    }
+    public RectTransform ccIntros04_RectTransform
+    {
+        get
+        {
+            if (mIntros04_RectTransform == null) mIntros04_RectTransform = ccIntros04.GetComponent<RectTransform>();
+            return mIntros04_RectTransform;
+        }
+    }
+    public CustomButton ccIntros04_CustomButton
+    {
+        get
+        {
+            if (mIntros04_CustomButton == null) mIntros04_CustomButton = ccIntros04.GetComponent<CustomButton>();
+            return mIntros04_CustomButton;
+        }
+    }
+    public GameObject ccIntros05
+    {
+        get
+        {
+            if (!mIntros05) mIntros05 = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "Intros05");
+            return mIntros05;
+        }
+    }
+    public RectTransform ccIntros05_RectTransform
+    {
+        get
+        {
+            if (mIntros05_RectTransform == null) mIntros05_RectTransform = ccIntros05.GetComponent<RectTransform>();
+            return mIntros05_RectTransform;
+        }
+    }
+    public CustomButton ccIntros05_CustomButton
+    {
+        get
+        {
+            if (mIntros05_CustomButton == null) mIntros05_CustomButton = ccIntros05.GetComponent<CustomButton>();
+            return mIntros05_CustomButton;
+        }
+    }
+    public GameObject ccPreviewBtn
+    {
+        get
+        {
+            if (!mPreviewBtn) mPreviewBtn = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "PreviewBtn");
+            return mPreviewBtn;
+        }
+    }
+    public Transform ccPreviewBtnTransform
+    {
+        get
+        {
+            if (!mPreviewBtnTransform) mPreviewBtnTransform = ccPreviewBtn.transform;
+            return mPreviewBtnTransform;
+        }
+    }
+    public UnityEngine.UI.Image ccPreviewBtn_Image
+    {
+        get
+        {
+            if (mPreviewBtn_Image == null) mPreviewBtn_Image = ccPreviewBtn.GetComponent<UnityEngine.UI.Image>();
+            return mPreviewBtn_Image;
+        }
+    }
+    public CustomButton ccPreviewBtn_CustomButton
+    {
+        get
+        {
+            if (mPreviewBtn_CustomButton == null) mPreviewBtn_CustomButton = ccPreviewBtn.GetComponent<CustomButton>();
+            return mPreviewBtn_CustomButton;
         }
     }
 

@@ -11,6 +11,102 @@ public partial class CharacterScene : SceneBase
 	/// getters cache the result of GetComponent. When the component is absent they return null and
 	/// repeat the lookup on every access.
 	/// </summary>
+	public GameObject ccRoundCamera
+	{
+		get
+		{
+			if (!mRoundCamera)
+			{
+				mRoundCamera = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "RoundCamera");
+			}
+			return mRoundCamera;
+		}
+	}
+
+	public Transform ccRoundCameraTransform
+	{
+		get
+		{
+			if (!mRoundCameraTransform)
+			{
+				mRoundCameraTransform = ccRoundCamera.transform;
+			}
+			return mRoundCameraTransform;
+		}
+	}
+
+	public GameObject ccMapRoot
+	{
+		get
+		{
+			if (!mMapRoot)
+			{
+				mMapRoot = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "MapRoot");
+			}
+			return mMapRoot;
+		}
+	}
+
+	public Transform ccMapRootTransform
+	{
+		get
+		{
+			if (!mMapRootTransform)
+			{
+				mMapRootTransform = ccMapRoot.transform;
+			}
+			return mMapRootTransform;
+		}
+	}
+
+	public Transform ccMapRoot_Transform
+	{
+		get
+		{
+			if (mMapRoot_Transform == null)
+			{
+				mMapRoot_Transform = ccMapRoot.GetComponent<Transform>();
+			}
+			return mMapRoot_Transform;
+		}
+	}
+
+	public GameObject ccBoardNode
+	{
+		get
+		{
+			if (!mBoardNode)
+			{
+				mBoardNode = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "BoardNode");
+			}
+			return mBoardNode;
+		}
+	}
+
+	public Transform ccBoardNodeTransform
+	{
+		get
+		{
+			if (!mBoardNodeTransform)
+			{
+				mBoardNodeTransform = ccBoardNode.transform;
+			}
+			return mBoardNodeTransform;
+		}
+	}
+
+	public GameObject ccstone04
+	{
+		get
+		{
+			if (!mstone04)
+			{
+				mstone04 = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "stone04");
+			}
+			return mstone04;
+		}
+	}
+
 	public Transform ccstone04_Transform
 	{
 		get

@@ -491,7 +491,7 @@ public partial class CharacterScene : SceneBase
     /// Stops any running tween with the same id first, so repeated calls never stack loops. Loops
     /// forever: a 0.375 s wobble, then a 2 s pause.
     /// </summary>
-    private void DoBtnScaleAction(Transform trans, string id, bool resetPos)
+    private void DoBtnScaleAction(Transform trans, string id, bool resetPos = false)
     {
         StopBtnAction(trans, id, resetPos);
         DOTween.Sequence().SetId(id).SetLoops(-1).Append(trans.DOScale(Vector3.one * 1.1f, 0.075f).SetEase(Ease.Linear))
@@ -517,7 +517,7 @@ public partial class CharacterScene : SceneBase
     /// Kills by string id, so every tween sharing this id is stopped, including the shake and pulse
     /// of the same button.
     /// </summary>
-    private void StopBtnAction(Transform trans, string id, bool resetPos)
+    private void StopBtnAction(Transform trans, string id, bool resetPos = false)
     {
         DOTween.Kill(id);
         trans.localScale = Vector3.one;

@@ -272,7 +272,7 @@ public class GameManager
     }
         
     //游戏死亡
-    public void GameDie(float delay)
+    public void GameDie(float delay = 1f)
     {
         // Death and finish exclude each other. Whichever is set first wins, and later calls do
         // nothing until ResetGameData clears both flags.
@@ -306,7 +306,7 @@ public class GameManager
         ResumeTimeScale();
     }
 
-    public void DoRoundCamera(float playTime, float delay)
+    public void DoRoundCamera(float playTime, float delay = 0f)
     {
         if (mGameScene)
         {
@@ -335,7 +335,7 @@ public class GameManager
     [HideInInspector]
     public bool IsSlowTime = false;
 
-    public void SlowTime(float rate, float duration)
+    public void SlowTime(float rate = 0.2f, float duration = 0.3f)
     {
         SetTimeScale(rate, duration, 0f);
     }
@@ -385,12 +385,7 @@ public class GameManager
 
     public void AddCashCount(int addtion, string source)
     {
-        if (addtion < 0)
-        {
-            // The sign is flipped here, so this method can only add cash. A negative amount is
-            // added as its absolute value. Because of that, addOrReduce below is always 1.
-            addtion = -addtion;
-        }
+        // A negative amount is subtracted and reported with addOrReduce 0.
         int cashCount = GetCashCount();
         cashCount += addtion;
         SetCashCount(cashCount);
@@ -447,8 +442,7 @@ public class GameManager
         diamondCount += addtion;
         SetDiamondCount(diamondCount);
 
-        // Unlike cash, the diamond total can go down here: a negative amount is subtracted and
-        // reported with addOrReduce 0.
+        // As with cash, a negative amount is subtracted and reported with addOrReduce 0.
         TrackCurrency("diaomnd", (addtion < 0) ? 0 : 1, Mathf.Abs(addtion), diamondCount, source);
     }
 

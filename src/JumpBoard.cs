@@ -57,11 +57,11 @@ public class JumpBoard : MonoBehaviour
     }
 
     /// <summary>
-    /// Only Main balloons count toward clearing the board; all balloons are listed for activation.
+    /// Only bTag.balloon balloons count toward clearing the board; all are listed for activation.
     /// </summary>
     public void AddAttachOneBalloon(Balloon balloon)
     {
-        if(balloon.mTag == Balloon.BTag.Main)
+        if(balloon.mTag == Balloon.bTag.balloon)
         {
             mAttachBalloonCount++;
         }
@@ -70,13 +70,13 @@ public class JumpBoard : MonoBehaviour
 
     public void ReduceAttachOneBalloon(Balloon balloon)
     {
-        if (balloon.mTag == Balloon.BTag.Main)
+        if (balloon.mTag == Balloon.bTag.balloon)
         {
             mAttachBalloonCount--;
         }
         mAttachBalloons.Remove(balloon);
         // Clearing is signalled on every removal once the count is below 1, including removals of
-        // non-Main balloons afterwards.
+        // coins and keys afterwards.
         if(mAttachBalloonCount < 1)
         {
             GameManager.getInstance().GetGameScene().ClearOneBarrier();

@@ -378,7 +378,7 @@ public class ShowBoard : MonoBehaviour
     
     public void AddAttachOneBalloon(Balloon balloon)
     {
-        if (balloon.mTag == Balloon.iTag.normal)
+        if (balloon.mTag == Balloon.bTag.balloon)
         {
             mAttachBalloonCount++;
         }
@@ -388,7 +388,7 @@ public class ShowBoard : MonoBehaviour
     
     public void ReduceAttachOneBalloon(Balloon balloon)
     {
-        if (balloon.mTag == Balloon.iTag.normal)
+        if (balloon.mTag == Balloon.bTag.balloon)
         {
             mAttachBalloonCount--;
         }

@@ -1,0 +1,96 @@
+using System;
+using System.Collections.Generic;
+
+/// <summary>
+/// One balloon look, keyed by its trunk name: the effect and sound of its burst.
+/// </summary>
+public class BalloonTemplate
+{
+	public string key;
+
+	public string ExplodeEffect;
+
+	public string ExplodeSound;
+
+	protected static Dictionary<string, BalloonTemplate> msData = new Dictionary<string, BalloonTemplate>();
+
+	protected static string sCSV = "";
+
+	protected static bool sInitialized = false;
+
+	public static void SetSerializeCsv(string csv)
+	{
+		sCSV = csv;
+		sInitialized = false;
+	}
+
+	protected static void Serialize()
+	{
+		if (sInitialized)
+		{
+			return;
+		}
+		sInitialized = true;
+		ConfigManager.Initialize();
+		msData.Clear();
+		string[] array = sCSV.Split(new string[1]
+		{
+			"%-%\n"
+		}, StringSplitOptions.None);
+		foreach (string text in array)
+		{
+			string[] array2 = text.Split(new string[1]
+			{
+				"%^%"
+			}, StringSplitOptions.None);
+			BalloonTemplate balloonTemplate = new BalloonTemplate();
+			balloonTemplate.key = array2[0];
+			balloonTemplate.ExplodeEffect = array2[1];
+			balloonTemplate.ExplodeSound = array2[2];
+			msData.Add(balloonTemplate.key, balloonTemplate);
+		}
+	}
+
+	public static List<BalloonTemplate> Lis(params object[] keys)
+	{
+		Serialize();
+		string text = "";
+		foreach (object obj in keys)
+		{
+			text = text + obj.ToString() + ":";
+		}
+		List<BalloonTemplate> list = new List<BalloonTemplate>();
+		foreach (KeyValuePair<string, BalloonTemplate> item in msData)
+		{
+			if ((item.Key.ToString() + ":").StartsWith(text))
+			{
+				list.Add(item.Value);
+			}
+		}
+		return list;
+	}
+
+	public static Dictionary<string, BalloonTemplate> Dic()
+	{
+		Serialize();
+		return msData;
+	}
+
+	public static BalloonTemplate Tem(params object[] keys)
+	{
+		Serialize();
+		string text = keys[0].ToString();
+		if (keys.Length > 1)
+		{
+			for (int i = 1; i < keys.Length; i++)
+			{
+				text = text + ":" + keys[i].ToString();
+			}
+		}
+		if (msData.TryGetValue(text.ToString(), out var value))
+		{
+			return value;
+		}
+		return null;
+	}
+}

@@ -1,0 +1,93 @@
+using System;
+using System.Collections.Generic;
+
+/// <summary>
+/// One game-wide number, keyed by its name. value is a float.
+/// </summary>
+public class GlobalTemplate
+{
+	public string key;
+
+	public float value;
+
+	protected static Dictionary<string, GlobalTemplate> msData = new Dictionary<string, GlobalTemplate>();
+
+	protected static string sCSV = "";
+
+	protected static bool sInitialized = false;
+
+	public static void SetSerializeCsv(string csv)
+	{
+		sCSV = csv;
+		sInitialized = false;
+	}
+
+	protected static void Serialize()
+	{
+		if (sInitialized)
+		{
+			return;
+		}
+		sInitialized = true;
+		ConfigManager.Initialize();
+		msData.Clear();
+		string[] array = sCSV.Split(new string[1]
+		{
+			"%-%\n"
+		}, StringSplitOptions.None);
+		foreach (string text in array)
+		{
+			string[] array2 = text.Split(new string[1]
+			{
+				"%^%"
+			}, StringSplitOptions.None);
+			GlobalTemplate globalTemplate = new GlobalTemplate();
+			globalTemplate.key = array2[0];
+			float.TryParse(array2[1], out globalTemplate.value);
+			msData.Add(globalTemplate.key, globalTemplate);
+		}
+	}
+
+	public static List<GlobalTemplate> Lis(params object[] keys)
+	{
+		Serialize();
+		string text = "";
+		foreach (object obj in keys)
+		{
+			text = text + obj.ToString() + ":";
+		}
+		List<GlobalTemplate> list = new List<GlobalTemplate>();
+		foreach (KeyValuePair<string, GlobalTemplate> item in msData)
+		{
+			if ((item.Key.ToString() + ":").StartsWith(text))
+			{
+				list.Add(item.Value);
+			}
+		}
+		return list;
+	}
+
+	public static Dictionary<string, GlobalTemplate> Dic()
+	{
+		Serialize();
+		return msData;
+	}
+
+	public static GlobalTemplate Tem(params object[] keys)
+	{
+		Serialize();
+		string text = keys[0].ToString();
+		if (keys.Length > 1)
+		{
+			for (int i = 1; i < keys.Length; i++)
+			{
+				text = text + ":" + keys[i].ToString();
+			}
+		}
+		if (msData.TryGetValue(text.ToString(), out var value))
+		{
+			return value;
+		}
+		return null;
+	}
+}

@@ -1,0 +1,28 @@
+using System;
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+/// <summary>
+/// Passes the pointer events of a full-screen UI node on to whoever listens.
+/// </summary>
+public class UGUIEvent : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUpHandler
+{
+    public Action<PointerEventData> onPointerDown;
+    public Action<PointerEventData> onDrag;
+    public Action<PointerEventData> onPointerUp;
+
+    public void OnPointerDown(PointerEventData eventData)
+    {
+        if (onPointerDown != null) onPointerDown(eventData);
+    }
+
+    public void OnDrag(PointerEventData eventData)
+    {
+        if (onDrag != null) onDrag(eventData);
+    }
+
+    public void OnPointerUp(PointerEventData eventData)
+    {
+        if (onPointerUp != null) onPointerUp(eventData);
+    }
+}
