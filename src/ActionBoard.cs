@@ -526,8 +526,8 @@ public class ActionBoard : MonoBehaviour
     }
 
     /// <summary>
-    /// Pops the attached balloons so the normal release path explodes the board; with none attached
-    /// the board is forced to explode directly.
+    /// Pops the attached balloons, then forces the board to explode, which the normal release path
+    /// does not do for metal.
     /// </summary>
     void ExplodeMetalAndBalloons()
     {
@@ -542,10 +542,7 @@ public class ActionBoard : MonoBehaviour
             }
             v.Clear();
         }
-        else
-        {
-            Explode(true);
-        }
+        Explode(true);
     }
 
     public void AddachBulletOfBomb(Bullet b, Vector3 pos, int attack)

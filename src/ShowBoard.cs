@@ -326,10 +326,7 @@ public class ShowBoard : MonoBehaviour
             
             balloons.Clear();
         }
-        else
-        {
-            Explode(true);
-        }
+        Explode(true);
     }
     
     public void AddachBulletOfBomb(Bullet b, Vector3 pos, int attack)

@@ -43,7 +43,6 @@ public abstract class YHApplication
     {
         PlayerPrefs.SetInt("YHApplication_AdsDisable", 1);
         PlayerPrefs.Save();
-        HideBanner();
     }
 
     /// <summary>

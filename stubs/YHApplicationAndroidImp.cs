@@ -41,7 +41,10 @@ public class YHApplicationAndroidImp : YHApplication
 
     public override void ShowBanner(bool isTop, string tag)
     {
-        Debug.Log("ShowBanner: " + tag);
+        if (!AdsDisable)
+        {
+            Debug.Log("ShowBanner: " + tag);
+        }
     }
 
     public override void ShowBanner(bool isTop)

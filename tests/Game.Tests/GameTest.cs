@@ -1,0 +1,78 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Base of the tests: a fresh engine, tables and game manager for each case, the log kept for the
+/// events that the platform stand-in writes, and script errors (which the engine only logs) failing
+/// the case.
+/// </summary>
+public abstract class GameTest : IDisposable
+{
+    protected readonly List<string> Logs = new List<string>();
+    private readonly List<string> mErrors = new List<string>();
+
+    protected GameTest()
+    {
+        EngineLoop.Reset();
+        YHApplicationAndroidImp.TestPurchaseSucceeds = false;
+        ConfigManager.onLanguageConvert = null;
+        ConfigManager.Reset();
+        GameManager.Clear();
+        Application.logMessageReceived += OnLog;
+    }
+
+    private void OnLog(string condition, string stackTrace, LogType type)
+    {
+        Logs.Add(condition);
+        if (type == LogType.Exception || type == LogType.Error)
+        {
+            mErrors.Add(condition + "\n" + stackTrace);
+        }
+    }
+
+    public virtual void Dispose()
+    {
+        Application.logMessageReceived -= OnLog;
+        Assert.Empty(mErrors);
+    }
+
+    /// <summary>Runs the engine's frames for the given time.</summary>
+    protected static void Step(float seconds, float frame = 1f / 60f)
+    {
+        for (float t = 0; t < seconds - 1e-4f; t += frame)
+        {
+            EngineLoop.Step(frame);
+        }
+    }
+
+    /// <summary>A node as a scene or prefab would hold it, with the named components.</summary>
+    protected static GameObject Node(string name, GameObject parent = null, params Type[] components)
+    {
+        GameObject go = new GameObject(name, components);
+        if (parent)
+        {
+            go.transform.SetParent(parent.transform, false);
+        }
+        return go;
+    }
+
+    /// <summary>Registers a prefab in memory under its Resources path.</summary>
+    protected static GameObject Prefab(string path, Action<GameObject> build = null)
+    {
+        GameObject go = new GameObject(path.Substring(path.LastIndexOf('/') + 1));
+        if (build != null)
+        {
+            build(go);
+        }
+        Resources.Register(path, go);
+        return go;
+    }
+
+    /// <summary>The analytics events of that name that reached the platform.</summary>
+    protected List<string> Events(string eventName)
+    {
+        return Logs.FindAll(l => l.StartsWith("AnalyticsCustom: " + eventName + " "));
+    }
+}
