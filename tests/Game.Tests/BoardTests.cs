@@ -1,20 +1,36 @@
 using UnityEngine;
+using Random = UnityEngine.Random;
 using Xunit;
 
 public class BoardTests : Prefabs
 {
     [Fact]
-    public void ABoardExplodesWithItsLastCountedBalloonNotBefore()
+    public void ABoardExplodesWithItsLastCountedBalloonNotBeforeAndItsKnivesComeBack()
     {
+        Scene();
         ActionBoard ab = Put<ActionBoard>(Wood, 5, 1);
         Balloon first = Hang(4, 3, ab), last = Hang(5, 3, ab), coin = Hang(6, 3, ab, Balloon.bTag.coin), key = Hang(7, 3, ab, Balloon.bTag.key);
+        Character c = Hero(6, 5);
         Step(0.1f);
+        Random.InitState(2);
+        c.Attack();
+        Step(0.5f);
+        Assert.Same(ab.transform, Knives<Bullet01>()[0].transform.parent);
+        Transform fragments = ab.gameObject.YHFindGameObjectByName("Fragments").transform;
         first.ReduceAttachedState();
         key.ReduceAttachedState();
         Assert.True(Trunk(ab).activeSelf);
-        NoScene("GameManager.GetMapLevelNode", last.ReduceAttachedState);
+        last.ReduceAttachedState();
         Assert.False(Trunk(ab).activeSelf);
         Assert.True(coin.mIsExplode);
+        Assert.Same(Map, fragments.parent);
+        Vector3 f0 = fragments.GetChild(0).position;
+        Step(0.5f);
+        Assert.NotEqual(f0, fragments.GetChild(0).position);
+        Step(2.6f);
+        Assert.Equal(0, fragments.childCount);
+        Assert.Empty(Knives<Bullet01>());
+        Assert.Equal(5, c.mKnifeCount);
     }
 
     [Fact]
@@ -50,31 +66,34 @@ public class BoardTests : Prefabs
     }
 
     [Fact]
-    public void AJumpBoardClearsItsBarrierWhenItsBalloonsAreGone()
+    public void AClearedJumpBoardSendsTheHeroFlyingToTheNextAndAKnifeItemOnTheWayAddsOneKnife()
     {
-        JumpBoard jb = Put<JumpBoard>(Jump, 0, 0);
+        GameScene gs = Scene();
+        JumpBoard jb = Put<JumpBoard>(Jump, 0, 0), next = Put<JumpBoard>(Jump, 10, 0);
+        jb.NextBoard = next;
+        jb.JumpPoint = 3;
         ActionBoard metal = Put<ActionBoard>(Metal, 5, 1);
         Balloon first = Hang(4, 3, metal, jb: jb), last = Hang(5, 3, metal, jb: jb), coin = Hang(6, 3, metal, Balloon.bTag.coin, jb);
+        WorldItem item = Put<WorldItem>(Item, 7, 4);
+        Character c = Player;
+        c.transform.position = jb.transform.position;
         Step(0.1f);
         Assert.False(last.GetIsActive());
-        Land(Hero(1), jb);
+        Land(c, jb);
         Assert.True(last.GetIsActive());
         first.ReduceAttachedState();
         coin.ReduceAttachedState();
-        NoScene("JumpBoard.ReduceAttachOneBalloon", last.ReduceAttachedState);
+        Land(c, jb);
+        Assert.True(c.mRigidbody.velocity.y > 0);
+        last.ReduceAttachedState();
         Assert.True(Trunk(metal).activeSelf);
-    }
-
-    [Fact]
-    public void AKnifeItemAddsOneKnifeOnce()
-    {
-        WorldItem item = Put<WorldItem>(Item, 3, 3);
-        Character c = Hero(1, 2);
-        Step(0.1f);
-        item.Got(c);
-        item.Got(c);
-        Assert.Equal(3, c.mKnifeCount);
+        Land(c, jb);
+        Assert.Equal(2, c.mJumpBoardIndex);
+        Step(1.1f);
+        Assert.Equal(10f, c.transform.localPosition.x, 3);
         Assert.False(item.gameObject.activeSelf);
+        Assert.Equal(21, c.mKnifeCount);
+        Assert.Equal(21, gs.ccKnifeLayerTransform.childCount);
     }
 
     [Theory]

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using Random = UnityEngine.Random;
 using Xunit;
@@ -48,39 +49,37 @@ public class CharacterTests : Prefabs
     }
 
     [Fact]
-    public void SpendingTheLastAbilityPointSwapsBackToTheFirstHero()
+    public void SpendingTheLastAbilityPointSwapsBackToTheFirstHeroWhoGetsTheKnives()
     {
+        CharacterManager.Instance.SetUsed(2);
         CharacterManager.Instance.SetAbilityCurrent(2, 1);
-        Character c = Hero(2);
-        NoScene("Character.SubAbility", () => c.Attack()); // GameScene.ReplaceCharacter(1), Character.cs:228
+        GameScene gs = Scene();
+        Character old = Player;
+        old.Attack();
+        Character c = Player;
+        Assert.IsType<Character01>(c);
+        Assert.Equal(1, CharacterManager.Instance.GetUsed());
         Assert.Equal(0, CharacterManager.Instance.GetAbilityCurrent(2));
-    }
-
-    [Fact]
-    public void TheHiddenHeroHandsItsKnivesToTheNewOne()
-    {
-        Character old = Hero(2, 4), c = Hero(1, 0);
-        old.transform.position = new Vector3(3, 2, 0);
-        c.PasteValues(old);
-        old.SetHide(c);
+        Assert.Equal(19, c.mKnifeCount);
+        Assert.Same(c.transform, old.transform.parent);
         old.AddRecycleKnife();
         old.ReduceKnife();
-        Assert.Equal(5, c.mKnifeCount);
-        Assert.Equal(4, old.mKnifeCount);
-        Assert.Equal(new Vector3(3, 2, 0), c.transform.position);
-        Assert.Same(c.transform, old.transform.parent);
+        Assert.Equal(20, c.mKnifeCount);
+        Assert.Equal(19, old.mKnifeCount);
+        Assert.Equal(20, gs.ccKnifeLayerTransform.childCount);
     }
 
     [Theory]
     [InlineData(0f, 2)]
     [InlineData(3f, 1)]
-    public void TheSecondBlankLandingEndsTheRunInSlowTime(float throwHeight, int landings)
+    public void TheSecondBlankLandingEndsTheRunInSlowTimeAndTheDieLayerComesOnUnscaledTime(float throwHeight, int landings)
     {
+        GameScene gs = Scene();
         JumpBoard jb = Put<JumpBoard>(Jump, 0, 0);
         jb.HighestPoint = 4;
         Character c = Hero(1, 1);
         Land(c, jb);
-        c.transform.position = new Vector3(0, throwHeight, 0);
+        c.transform.localPosition = new Vector3(0, throwHeight, 0);
         c.Attack();
         for (int i = 1; i < landings; i++)
         {
@@ -88,15 +87,19 @@ public class CharacterTests : Prefabs
             Assert.True(c.mRigidbody.velocity.y > 0);
         }
         Assert.False(GameManager.getInstance().IsDie);
-        NoScene("GameManager.GameDie", Contact(c, jb));
+        Land(c, jb);
         Assert.True(GameManager.getInstance().IsDie);
         Step(0.35f);
         Assert.Equal(0.2f, Time.timeScale, 3);
+        Assert.Null(Layer<DieLayer>(gs.ccPopLayerTransform));
+        Step(0.7f);
+        Assert.NotNull(Layer<DieLayer>(gs.ccPopLayerTransform));
     }
 
     [Fact]
-    public void ClearingTheFinalBoardFliesOnAndTheNextLandingFinishesTheRun()
+    public void ClearingTheFinalBoardFliesOnAndTheNextLandingFinishesWithCashForEachKnife()
     {
+        GameScene gs = Scene();
         JumpBoard final = Put<JumpBoard>(Jump, 0, 0), rostrum = Put<JumpBoard>(Jump, 10, 0);
         final.mType = JumpBoard.JType.final;
         final.NextBoard = rostrum;
@@ -104,11 +107,20 @@ public class CharacterTests : Prefabs
         Character c = Hero(1, 3);
         Land(c, final);
         c.ClearOneBarrier();
-        NoScene("GameManager.PlayCameraEffect", Contact(c, final));
+        Land(c, final);
         Assert.True(c.mWinShow);
         Assert.Equal(2, c.mJumpBoardIndex);
-        NoScene("GameManager.GameFinish", Contact(c, rostrum));
+        Step(1.1f);
+        Assert.Equal(10f, c.transform.localPosition.x, 3);
+        Land(c, rostrum);
         Assert.True(GameManager.getInstance().IsFinish);
-        Assert.False(GameManager.getInstance().IsDie);
+        Step(1f);
+        Assert.Equal(0, c.mKnifeCount);
+        Assert.Equal(3, Knives<Bullet01>().Length);
+        Assert.Equal(9, Level.transform.Cast<Transform>().Count(t => t.name == "Cash"));
+        Step(2.6f);
+        Assert.Null(Layer<FinishLayer>(gs.ccPopLayerTransform));
+        Step(0.2f);
+        Assert.Equal("65", Layer<FinishLayer>(gs.ccPopLayerTransform).ccCashLabel_Text.text);
     }
 }

@@ -35,7 +35,7 @@ public abstract class GameTest : IDisposable
     public virtual void Dispose()
     {
         Application.logMessageReceived -= OnLog;
-        Assert.Empty(mErrors);
+        Assert.True(mErrors.Count == 0, string.Join("\n", mErrors));
     }
 
     /// <summary>Runs the engine's frames for the given time.</summary>

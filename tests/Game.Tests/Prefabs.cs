@@ -1,12 +1,15 @@
 using System;
-using System.Reflection;
+using System.Linq;
 using DG.Tweening;
 using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
 /// Base of the play tests: heroes, knives, boards, balloons and items as small prefabs under the
-/// Resources paths that the tables and levels name, and the level node they are put under.
+/// Resources paths that the tables and levels name, the level node they are put under and, where a
+/// case needs it, the game screen around them.
 /// </summary>
 public abstract class Prefabs : GameTest
 {
@@ -134,19 +137,50 @@ public abstract class Prefabs : GameTest
 
     protected static void Land(Character c, Component board) => c.SendMessage("OnCollisionEnter", new Collision(board.gameObject));
 
-    /// <summary>A landing called straight, so that an exception reaches the test instead of the engine's log.</summary>
-    protected static Action Contact(Character c, Component board) => () => typeof(Character)
-        .GetMethod("OnCollisionEnter", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { new Collision(board.gameObject) });
-
     /// <summary>
-    /// A call that reaches the GameScene, which can't be built here: it must stop with a
-    /// NullReferenceException thrown in the named method.
+    /// The game screen on the saved level, with the UI prefabs and effects its paths read. The
+    /// hand-built level moves under its LevelNode, 50 units behind the level file's boards.
     /// </summary>
-    protected static void NoScene(string method, Action call)
+    protected GameScene Scene()
     {
-        Exception e = Assert.ThrowsAny<Exception>(call);
-        e = (e as TargetInvocationException)?.InnerException ?? e;
-        Assert.IsType<NullReferenceException>(e);
-        Assert.Contains(" " + method + "(", e.StackTrace.Split('\n')[0]);
+        Prefab("UI/Prefabs/GameScene/Knife", p => p.AddComponent<Image>());
+        Ui("UI/Prefabs/CharacterScene/CharacterIntroTip", "BG1", "Text1", "BG2", "Text2");
+        Ui("UI/Prefabs/GameScene/FinishLayer", "CashLabel", "AdsCashLabel", "ClaimBtn", "AdsBtn");
+        Ui("UI/Prefabs/GameScene/DieLayer", "KnifeLabel", "RebornBtn", "RestartBtn");
+        Prefab("Effect/Particle_dust", p => p.AddComponent<ParticleSystem>());
+        Prefab("Entities/Cash/Cash", p => { p.AddComponent<Rigidbody>(); p.AddComponent<BoxCollider>(); });
+        GameScene gs = Scenes.Build<GameScene>();
+        Level.transform.SetParent(Map, false);
+        Level.transform.localPosition = new Vector3(0, 0, 50);
+        return gs;
     }
+
+    protected static Transform Map => GameManager.getInstance().GetMapLevelNode();
+
+    /// <summary>The scene's hero in play: the last one put on the LevelNode.</summary>
+    protected static Character Player => Map.Cast<Transform>().Select(t => t.GetComponent<Character>()).Last(c => c);
+
+    /// <summary>A UI prefab with the named nodes ("Parent/Child" nests): buttons get a CustomButton, icons and backgrounds an Image, groups and marks nothing, labels a Text.</summary>
+    protected static void Ui(string path, params string[] names) => Prefab(path, root =>
+    {
+        foreach (string name in names)
+        {
+            GameObject p = root;
+            foreach (string n in name.Split('/'))
+            {
+                p = p.FindGameObjectByName(n) ?? Node(n, p, n.EndsWith("Btn") ? new[] { typeof(CustomButton) } : n == "Icon" || n.StartsWith("BG") ? new[] { typeof(Image) }
+                    : n.StartsWith("Talent") || n.EndsWith("Off") ? new Type[0] : new[] { typeof(Text) });
+            }
+        }
+    });
+
+    protected static void Press(Component owner, string button)
+    {
+        CustomButton b = owner.gameObject.FindGameObjectByName(button).GetComponent<CustomButton>();
+        b.OnPointerDown(new PointerEventData(EventSystem.current));
+        b.OnPointerUp(new PointerEventData(EventSystem.current));
+    }
+
+    /// <summary>The newest pop-up of that kind under the layer.</summary>
+    protected static T Layer<T>(Transform layer) where T : PopupPanel => layer.GetComponentsInChildren<T>().LastOrDefault();
 }
