@@ -33,8 +33,7 @@ public class CashAdsLayer : PopupPanel
     public static CashAdsLayer Create(Transform parent, string from, int cIndex, int level, int cash, Action onDone)
     {
         GameObject go = YHUtils.Instantiate("UI/Prefabs/Common/CashAdsLayer", parent);
-        CashAdsLayer layer = go.GetComponent<CashAdsLayer>();
-        if (!layer) layer = go.AddComponent<CashAdsLayer>();
+        CashAdsLayer layer = go.AddComponent<CashAdsLayer>();
         layer.mFrom = from;
         layer.mCIndex = cIndex;
         layer.mLevel = level;

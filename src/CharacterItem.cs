@@ -40,12 +40,9 @@ public class CharacterItem : MonoBehaviour
     public static CharacterItem Create()
     {
         GameObject go = YHUtils.Instantiate("UI/Prefabs/CharacterScene/CharacterItem", null);
-        CharacterItem item = go.GetComponent<CharacterItem>();
-        if (!item) item = go.AddComponent<CharacterItem>();
+        CharacterItem item = go.AddComponent<CharacterItem>();
         // The whole cell is the button.
-        CustomButton btn = go.GetComponent<CustomButton>();
-        if (!btn) btn = go.AddComponent<CustomButton>();
-        btn.onClick = item.OnItemClicked;
+        go.AddComponent<CustomButton>().onClick = item.OnItemClicked;
         item.ccSelect.SetActive(false);
         return item;
     }

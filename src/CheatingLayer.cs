@@ -58,8 +58,7 @@ public class CheatingLayer : PopupPanel
     public static CheatingLayer Create(Transform parent, Character c, int level, Action restart, Action refreshCurrency)
     {
         GameObject go = YHUtils.Instantiate("UI/Prefabs/GameScene/CheatingLayer", parent);
-        CheatingLayer layer = go.GetComponent<CheatingLayer>();
-        if (!layer) layer = go.AddComponent<CheatingLayer>();
+        CheatingLayer layer = go.AddComponent<CheatingLayer>();
         layer.mCharacter = c;
         layer.mLevel = level;
         layer.mRestart = restart;

@@ -33,8 +33,7 @@ public class DieLayer : PopupPanel
     public static DieLayer Create(Transform parent, int charIndex, int preCharIndex, Action<int> reborn, Action restart)
     {
         GameObject go = YHUtils.Instantiate("UI/Prefabs/GameScene/DieLayer", parent);
-        DieLayer layer = go.GetComponent<DieLayer>();
-        if (!layer) layer = go.AddComponent<DieLayer>();
+        DieLayer layer = go.AddComponent<DieLayer>();
         layer.mCharacterIndex = charIndex;
         layer.mPreCharacterIndex = preCharIndex;
         layer.mReborn = reborn;

@@ -34,8 +34,7 @@ public class FinishLayer : PopupPanel
     public static FinishLayer Create(Transform parent, int cash, Action<bool> onClose)
     {
         GameObject go = YHUtils.Instantiate("UI/Prefabs/GameScene/FinishLayer", parent);
-        FinishLayer layer = go.GetComponent<FinishLayer>();
-        if (!layer) layer = go.AddComponent<FinishLayer>();
+        FinishLayer layer = go.AddComponent<FinishLayer>();
         layer.mCash = cash;
         layer.mOnClose = onClose;
         layer.UpdatePanel();

@@ -29,8 +29,7 @@ public class GameSetting : PopupPanel
     public static GameSetting Create(Transform parent, Action onPop, Action<string> onClose, Action restart, Action gotoCharacterScene, Action resume)
     {
         GameObject go = YHUtils.Instantiate("UI/Prefabs/GameScene/GameSetting", parent);
-        GameSetting layer = go.GetComponent<GameSetting>();
-        if (!layer) layer = go.AddComponent<GameSetting>();
+        GameSetting layer = go.AddComponent<GameSetting>();
         layer.mOnClose = onClose;
         layer.mRestart = restart;
         layer.mGotoCharacterScene = gotoCharacterScene;

@@ -46,8 +46,7 @@ public class HomeSetting : PopupPanel
     public static HomeSetting Create(Transform parent, Action openCheating)
     {
         GameObject go = YHUtils.Instantiate("UI/Prefabs/GameScene/HomeSetting", parent);
-        HomeSetting layer = go.GetComponent<HomeSetting>();
-        if (!layer) layer = go.AddComponent<HomeSetting>();
+        HomeSetting layer = go.AddComponent<HomeSetting>();
         layer.mOpenCheating = openCheating;
         layer.ccSoundBtn_CustomButton.onClick = layer.OnSoundBtnClicked;
         layer.ccVibrateBtn_CustomButton.onClick = layer.OnVibrateBtnClicked;

@@ -25,8 +25,7 @@ public class TalentEffectBoard : MonoBehaviour
     public static TalentEffectBoard Create(Transform parent, string content, string icon, Action onFinished)
     {
         GameObject go = YHUtils.Instantiate("UI/Prefabs/GameScene/TalentEffectBoard", parent);
-        TalentEffectBoard board = go.GetComponent<TalentEffectBoard>();
-        if (!board) board = go.AddComponent<TalentEffectBoard>();
+        TalentEffectBoard board = go.AddComponent<TalentEffectBoard>();
         board.mOnFinished = onFinished;
         board.ccContent_Text.text = content;
         board.ccIcon_Image.sprite = UGUIAtlas.GetSprite(UGUIAtlas.AtlasType.Icon, icon);

@@ -19,8 +19,7 @@ public class TalentLayer : PopupPanel
     public static TalentLayer Create(Transform parent)
     {
         GameObject go = YHUtils.Instantiate("UI/Prefabs/GameScene/TalentLayer", parent);
-        TalentLayer layer = go.GetComponent<TalentLayer>();
-        if (!layer) layer = go.AddComponent<TalentLayer>();
+        TalentLayer layer = go.AddComponent<TalentLayer>();
         layer.ccCloseBtn_CustomButton.onClick = layer.ClosePanel;
         for (int talent = 1; talent <= TalentCount; talent++)
         {
@@ -40,7 +39,7 @@ public class TalentLayer : PopupPanel
     {
         GameObject node = GetTalentNode(talent);
         // Name, intro and icon are the same on every level's row.
-        TalentTemplate first = TalentTemplate.Tem(string.Format("T{0}_01", talent));
+        TalentTemplate first = TalentManager.Instance.GetTemplate(talent, 1);
         TalentTemplate next = TalentManager.Instance.GetNextTemplate(talent);
         node.FindGameObjectByName("Icon").GetComponent<Image>().sprite = UGUIAtlas.GetSprite(UGUIAtlas.AtlasType.Icon, first.Icon);
         node.FindGameObjectByName("Name").GetComponent<Text>().text = StringTemplate.Tem(first.Name).text;

@@ -26,22 +26,9 @@ public class TalentManager
         return PlayerPrefs.GetInt("TalentManager_Level" + talent, 0);
     }
 
-    private TalentTemplate GetTemplate(int talent, int level)
+    public TalentTemplate GetTemplate(int talent, int level)
     {
         return TalentTemplate.Tem(string.Format("T{0}_{1:D2}", talent, level));
-    }
-
-    /// <summary>
-    /// The number of levels the table has for talent.
-    /// </summary>
-    public int GetMaxLevel(int talent)
-    {
-        int level = 0;
-        while (GetTemplate(talent, level + 1) != null)
-        {
-            level++;
-        }
-        return level;
     }
 
     /// <summary>

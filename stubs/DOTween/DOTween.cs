@@ -32,48 +32,38 @@ namespace DG.Tweening
             tweens.RemoveAll(t => t.killed);
         }
 
-        internal static bool IsTweening(object target) => Live() && tweens.Exists(t => !t.killed && ReferenceEquals(t.target, target));
-
         public static Sequence Sequence() => Add(new Sequence());
 
-        public static Tweener To(DOGetter<float> getter, DOSetter<float> setter, float endValue, float duration)
+        // A tween that reads its start value when it starts and sets lerp(start, eased 0..1) as it goes.
+        internal static Tweener Make<T>(DOGetter<T> getter, DOSetter<T> setter, System.Func<T, float, T> lerp, float duration)
         {
-            float s = 0;
-            return Add(new Tweener(duration, () => s = getter(), e => setter(s + (endValue - s) * e)));
+            T s = default;
+            return Add(new Tweener(duration, () => s = getter(), e => setter(lerp(s, e))));
         }
+
+        public static Tweener To(DOGetter<float> getter, DOSetter<float> setter, float endValue, float duration)
+            => Make(getter, setter, (s, e) => s + (endValue - s) * e, duration);
 
         public static Tweener To(DOGetter<int> getter, DOSetter<int> setter, int endValue, float duration)
-        {
-            int s = 0;
-            return Add(new Tweener(duration, () => s = getter(), e => setter((int)System.Math.Round(s + (endValue - s) * (double)e))));
-        }
+            => Make(getter, setter, (s, e) => (int)System.Math.Round(s + (endValue - s) * (double)e), duration);
 
         public static Tweener To(DOGetter<Vector2> getter, DOSetter<Vector2> setter, Vector2 endValue, float duration)
-        {
-            Vector2 s = default;
-            return Add(new Tweener(duration, () => s = getter(), e => setter(s + (endValue - s) * e)));
-        }
+            => Make(getter, setter, (s, e) => s + (endValue - s) * e, duration);
 
         public static Tweener To(DOGetter<Vector3> getter, DOSetter<Vector3> setter, Vector3 endValue, float duration)
-        {
-            Vector3 s = default;
-            return Add(new Tweener(duration, () => s = getter(), e => setter(s + (endValue - s) * e)));
-        }
+            => Make(getter, setter, (s, e) => s + (endValue - s) * e, duration);
 
         // Stops the tweens with this id or target; with complete they first jump to their end.
-        public static int Kill(object targetOrId, bool complete = false)
+        public static void Kill(object targetOrId, bool complete = false)
         {
-            int n = 0;
             Live();
             foreach (var t in tweens.ToArray())
             {
                 if (t.killed || !(Equals(t.id, targetOrId) || ReferenceEquals(t.target, targetOrId))) continue;
                 if (complete) t.Complete();
                 t.killed = true;
-                n++;
             }
             tweens.RemoveAll(t => t.killed);
-            return n;
         }
     }
 

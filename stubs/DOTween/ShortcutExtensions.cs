@@ -38,9 +38,6 @@ namespace DG.Tweening
         public static Tweener DOScale(this Transform target, Vector3 endValue, float duration)
             => On(DOTween.To(() => target.localScale, v => target.localScale = v, endValue, duration), target);
 
-        public static Tweener DOScale(this Transform target, float endValue, float duration)
-            => target.DOScale(new Vector3(endValue, endValue, endValue), duration);
-
         // Moves in a straight line to endValue while jumping numJumps arcs of jumpPower height (world up).
         public static Sequence DOJump(this Transform target, Vector3 endValue, float jumpPower, int numJumps, float duration)
         {
@@ -92,10 +89,7 @@ namespace DG.Tweening
             => On(DOTween.To(() => target.alpha, v => target.alpha = v, endValue, duration), target);
 
         public static Tweener DOColor(this Image target, Color endValue, float duration)
-        {
-            Color s = default;
-            return On(DOTween.Add(new Tweener(duration, () => s = target.color, e => target.color = s + (endValue - s) * e)), target);
-        }
+            => On(DOTween.Make(() => target.color, c => target.color = c, (s, e) => s + (endValue - s) * e, duration), target);
 
         public static Tweener DOFillAmount(this Image target, float endValue, float duration)
             => On(DOTween.To(() => target.fillAmount, v => target.fillAmount = v, Mathf.Clamp01(endValue), duration), target);
@@ -103,8 +97,8 @@ namespace DG.Tweening
         public static Tweener DOAnchorPosX(this RectTransform target, float endValue, float duration)
             => On(DOTween.To(() => target.anchoredPosition.x, x => { var p = target.anchoredPosition; p.x = x; target.anchoredPosition = p; }, endValue, duration), target);
 
-        public static int DOKill(this Component target, bool complete = false) => DOTween.Kill(target, complete);
+        public static void DOKill(this Component target) => DOTween.Kill(target);
 
-        public static int DOKill(this Material target, bool complete = false) => DOTween.Kill(target, complete);
+        public static void DOKill(this Material target) => DOTween.Kill(target);
     }
 }

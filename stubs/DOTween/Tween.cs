@@ -5,8 +5,8 @@ using UnityEngine;
 
 namespace DG.Tweening
 {
-    // Numbered as in DOTween, so eases stored as numbers keep their meaning. A tweener left at 0
-    // (no SetEase) eases OutQuad, DOTween's default; a sequence defaults to Linear.
+    // Numbered as in DOTween. A tweener left at 0 (no SetEase) eases OutQuad, DOTween's default;
+    // a sequence defaults to Linear.
     public enum Ease { Linear = 1, InSine = 2, OutSine = 3, OutElastic = 24, InBack = 26, OutBack = 27 }
     public enum LoopType { Restart, Yoyo }
     public enum RotateMode { Fast, FastBeyond360 }
@@ -120,11 +120,11 @@ namespace DG.Tweening
         public Sequence Append(Tween t)
         {
             DOTween.tweens.Remove(t);
-            float at = duration + t.delay;
-            t.delay = 0;
             if (t.loops < 0) t.loops = 1;
-            items.Add(new Item { at = at, end = at + t.duration * Math.Max(t.loops, 1), tween = t });
+            float at = duration + t.delay;
             duration = at + t.duration * Math.Max(t.loops, 1);
+            t.delay = 0;
+            items.Add(new Item { at = at, end = duration, tween = t });
             return this;
         }
 

@@ -10,7 +10,6 @@ namespace UnityEngine
         public TextAsset(string text) { this.text = text; }
         public string text { get; }
     }
-    public class Texture : Object { }
     public class Sprite : Object { }
     public class AudioClip : Object { }
 
@@ -45,7 +44,7 @@ namespace UnityEngine
         }
 
         // A text file under <app>/Resources/<path>.<any extension>; else a registered object;
-        // else a blank prefab, sprite, material, clip or texture named after the path's last segment; else null.
+        // else a blank prefab, sprite, material or clip named after the path's last segment; else null.
         public static T Load<T>(string path) where T : Object
         {
             if (typeof(T).IsAssignableFrom(typeof(TextAsset)))
@@ -67,7 +66,6 @@ namespace UnityEngine
             else if (typeof(T) == typeof(Sprite)) blank = new Sprite();
             else if (typeof(T) == typeof(Material)) blank = new Material();
             else if (typeof(T) == typeof(AudioClip)) blank = new AudioClip();
-            else if (typeof(T) == typeof(Texture)) blank = new Texture();
             if (blank == null) return null;
             blank.name = name;
             blanks[(path, typeof(T))] = blank;
@@ -81,44 +79,31 @@ namespace UnityEngine
     {
         static readonly Dictionary<string, object> prefs = new Dictionary<string, object>();
         public static int GetInt(string key, int defaultValue = 0) => prefs.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
-        public static float GetFloat(string key, float defaultValue = 0f) => prefs.TryGetValue(key, out var v) && v is float f ? f : defaultValue;
         public static string GetString(string key, string defaultValue = "") => prefs.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
         public static void SetInt(string key, int value) => prefs[key] = value;
-        public static void SetFloat(string key, float value) => prefs[key] = value;
         public static void SetString(string key, string value) => prefs[key] = value;
         public static bool HasKey(string key) => prefs.ContainsKey(key);
-        public static void DeleteKey(string key) => prefs.Remove(key);
         public static void DeleteAll() => prefs.Clear();
         public static void Save() { }
     }
 
-    public enum LogType { Error, Assert, Warning, Log, Exception }
+    public enum LogType { Error, Log, Exception }
 
     public static class Debug
     {
         public static void Log(object message) => Write(message, LogType.Log);
-        public static void Log(object message, Object context) => Write(message, LogType.Log);
-        public static void LogWarning(object message) => Write(message, LogType.Warning);
-        public static void LogWarning(object message, Object context) => Write(message, LogType.Warning);
         public static void LogError(object message) => Write(message, LogType.Error);
-        public static void LogError(object message, Object context) => Write(message, LogType.Error);
         public static void LogException(Exception exception) => Write(exception, LogType.Exception);
         static void Write(object message, LogType type)
         {
-            var text = message is Exception e ? e.GetType().Name + ": " + e.Message : message?.ToString() ?? "Null";
-            var trace = message is Exception ex ? ex.StackTrace ?? "" : "";
+            var e = message as Exception;
+            var text = e != null ? e.GetType().Name + ": " + e.Message : message?.ToString() ?? "Null";
             (type == LogType.Log ? Console.Out : Console.Error).WriteLine(type == LogType.Log ? text : type + ": " + text);
-            Application.RaiseLog(text, trace, type);
+            Application.RaiseLog(text, e?.StackTrace ?? "", type);
         }
     }
 
-    public enum SystemLanguage
-    {
-        Afrikaans, Arabic, Basque, Belarusian, Bulgarian, Catalan, Chinese, Czech, Danish, Dutch, English, Estonian, Faroese,
-        Finnish, French, German, Greek, Hebrew, Hungarian, Icelandic, Indonesian, Italian, Japanese, Korean, Latvian, Lithuanian,
-        Norwegian, Polish, Portuguese, Romanian, Russian, SerboCroatian, Slovak, Slovenian, Spanish, Swedish, Thai, Turkish,
-        Ukrainian, Vietnamese, ChineseSimplified, ChineseTraditional, Unknown
-    }
+    public enum SystemLanguage { Chinese, English, ChineseSimplified, ChineseTraditional }
 
     public static class Application
     {

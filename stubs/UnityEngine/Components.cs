@@ -1,52 +1,35 @@
-// Part of a plain stand-in for the Unity engine: rendering, animation, audio and scene components that hold their values and draw or play nothing.
+// Part of a plain stand-in for the Unity engine: rendering, animation, audio and scene types; nothing is drawn, animated or heard.
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public class Renderer : Component
-    {
-        public bool enabled = true;
-    }
-    public class MeshRenderer : Renderer { }
-    public class ParticleSystemRenderer : Renderer { }
-    public class TrailRenderer : Renderer { }
+    public class MeshRenderer : Component { }
+    public class ParticleSystemRenderer : Component { }
+    public class TrailRenderer : Component { }
     public class MeshFilter : Component { }
 
     public class Camera : Behaviour { }
 
+    // Parameters set on it are not kept.
     public class Animator : Behaviour
     {
-        [System.NonSerialized] readonly Dictionary<string, int> ints = new Dictionary<string, int>();
-        [System.NonSerialized] readonly HashSet<string> triggers = new HashSet<string>();
         [System.NonSerialized] readonly List<string> layers = new List<string> { "Base Layer" };
-        [System.NonSerialized] readonly Dictionary<int, float> weights = new Dictionary<int, float>();
 
-        public void SetTrigger(string name) => triggers.Add(name);
-        public void SetInteger(string name, int value) => ints[name] = value;
-        public int GetInteger(string name) => ints.TryGetValue(name, out var v) ? v : 0;
+        public void SetTrigger(string name) { }
+        public void SetInteger(string name, int value) { }
         // No controller here: a layer name gets the next index the first time it is asked for.
         public int GetLayerIndex(string layerName)
         {
             if (!layers.Contains(layerName)) layers.Add(layerName);
             return layers.IndexOf(layerName);
         }
-        public void SetLayerWeight(int layerIndex, float weight) => weights[layerIndex] = weight;
-        public float GetLayerWeight(int layerIndex) => weights.TryGetValue(layerIndex, out var w) ? w : layerIndex == 0 ? 1f : 0f;
+        public void SetLayerWeight(int layerIndex, float weight) { }
     }
 
     public class ParticleSystem : Component
     {
-        [System.NonSerialized] bool playing;
-        public bool isPlaying => playing;
-        public void Play() => Play(true);
-        public void Play(bool withChildren) => Each(withChildren, p => p.playing = true);
-        public void Stop() => Stop(true);
-        public void Stop(bool withChildren) => Each(withChildren, p => p.playing = false);
-        void Each(bool withChildren, System.Action<ParticleSystem> f)
-        {
-            if (!withChildren) { f(this); return; }
-            foreach (var p in GetComponentsInChildren<ParticleSystem>(true)) f(p);
-        }
+        public void Play() { }
+        public void Stop() { }
     }
 
     public class Canvas : Behaviour
@@ -66,11 +49,10 @@ namespace UnityEngine
         public float pitch = 1f;
         public bool loop;
         [System.NonSerialized] bool playing;
-        // Nothing is heard: a played source counts as playing until stopped.
+        // A played source counts as playing until stopped.
         public bool isPlaying => playing;
         public void Play() => playing = true;
         public void Stop() => playing = false;
-        public void PlayOneShot(AudioClip clip) { }
         public void PlayOneShot(AudioClip clip, float volumeScale) { }
     }
 }
@@ -88,7 +70,7 @@ namespace UnityEngine.SceneManagement
         static Scene active = new Scene { name = "" };
         public static void LoadScene(string sceneName) => active = new Scene { name = sceneName };
         public static Scene GetActiveScene() => active;
-        internal static void Reset() => active = new Scene { name = "" };
+        internal static void Reset() => LoadScene("");
     }
 }
 

@@ -8,23 +8,17 @@ namespace UnityEngine
 {
     public static class Time
     {
-        internal static double now, unscaledNow, fixedNow;
+        internal static double now, unscaledNow;
         internal static bool inFixed;
         static float dt, udt;
         public static float timeScale { get; set; } = 1f;
-        public static float fixedDeltaTime { get; set; } = 0.02f;
+        public static float fixedDeltaTime => 0.02f;
         public static float deltaTime => inFixed ? fixedDeltaTime : dt;
         public static float unscaledDeltaTime => udt;
-        public static float time => (float)(inFixed ? fixedNow : now);
         public static float unscaledTime => (float)unscaledNow;
-        public static int frameCount { get; private set; }
 
-        internal static void Advance(float d) { udt = d; dt = d * timeScale; unscaledNow += d; now += dt; frameCount++; }
-        internal static void Reset()
-        {
-            now = unscaledNow = fixedNow = 0; dt = udt = 0f; frameCount = 0; inFixed = false;
-            timeScale = 1f; fixedDeltaTime = 0.02f;
-        }
+        internal static void Advance(float d) { udt = d; dt = d * timeScale; unscaledNow += d; now += dt; }
+        internal static void Reset() { now = unscaledNow = 0; dt = udt = 0f; inFixed = false; timeScale = 1f; }
     }
 
     // The host calls Step once per frame; tests call Reset between cases.
@@ -44,10 +38,9 @@ namespace UnityEngine
             foreach (var b in Live())
                 if (!b.started && b.isActiveAndEnabled) { b.started = true; Message(b, "Start"); }
             fixedAcc += Time.deltaTime;
-            while (Time.fixedDeltaTime > 0f && fixedAcc >= Time.fixedDeltaTime - Eps)
+            while (fixedAcc >= Time.fixedDeltaTime - Eps)
             {
                 fixedAcc -= Time.fixedDeltaTime;
-                Time.fixedNow += Time.fixedDeltaTime;
                 Time.inFixed = true;
                 Run("FixedUpdate");
                 Physics.Simulate(Time.fixedDeltaTime);
@@ -78,7 +71,6 @@ namespace UnityEngine
             PlayerPrefs.DeleteAll();
             Resources.Reset();
             Random.InitState(0);
-            Physics.gravity = new Vector3(0f, -9.81f, 0f);
             SceneManagement.SceneManager.Reset();
         }
 
@@ -198,25 +190,18 @@ namespace UnityEngine
     {
         static readonly Assembly engine = typeof(Object).Assembly;
 
-        public static Object Clone(Object original, Transform parent, bool worldStays, Vector3? pos, Quaternion? rot)
+        public static Object Clone(Object original, Transform parent)
         {
             if (!original) throw new ArgumentException("The Object you want to instantiate is null.");
-            var src = original as GameObject ?? (original as Component)?.gameObject;
-            if (src == null)
-            {
-                var copy = original is Material mat ? new Material(mat) : original.ShallowCopy();
-                copy.name = original.name + "(Clone)";
-                return copy;
-            }
+            var src = original as GameObject ?? ((Component)original).gameObject;
             var map = new Dictionary<Object, Object>();
             var root = Build(src, map);
             foreach (var kv in map)
                 if (kv.Key is Component sc) CopyFields(sc, kv.Value, sc.GetType(), map, 0);
             root.name = src.name + "(Clone)";
             var t = root.transform;
-            if (parent == null || worldStays) { t.position = src.transform.position; t.rotation = src.transform.rotation; }
-            if (parent != null) t.SetParent(parent, worldStays);
-            if (pos.HasValue) { t.position = pos.Value; t.rotation = rot.Value; }
+            if (parent == null) { t.position = src.transform.position; t.rotation = src.transform.rotation; }
+            else t.SetParent(parent, false);
             EngineLoop.WakeTree(root);
             return map[original];
         }

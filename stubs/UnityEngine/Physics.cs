@@ -1,35 +1,29 @@
-// Part of a plain stand-in for the Unity engine: rigidbodies moved by velocity and gravity, colliders as boxes/spheres for sphere casts, layers.
+// Part of a plain stand-in for the Unity engine: rigidbodies moved by velocity and gravity, colliders as boxes for sphere casts, layers.
 // Collisions are not detected: a host or test sends OnCollisionEnter / OnTriggerEnter with SendMessage.
 using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum ForceMode { Force = 0, Impulse = 1, VelocityChange = 2, Acceleration = 5 }
-    public enum RigidbodyInterpolation { None, Interpolate, Extrapolate }
+    public enum ForceMode { Impulse, VelocityChange, Acceleration }
+    public enum RigidbodyInterpolation { Interpolate = 1 }
 
     public class Rigidbody : Component
     {
         [NonSerialized] public Vector3 velocity, angularVelocity;
         [NonSerialized] Vector3 pendingLinear, pendingAngular; // accelerations to apply over the next fixed step
-        public float mass = 1f;
         public bool isKinematic;
         public bool useGravity = true;
         public RigidbodyInterpolation interpolation;
 
-        public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force) => Add(ref velocity, ref pendingLinear, force, mode);
-        // The inertia is taken to be the mass.
-        public void AddTorque(Vector3 torque, ForceMode mode = ForceMode.Force) => Add(ref angularVelocity, ref pendingAngular, torque, mode);
+        // Mass and inertia are 1: Impulse and VelocityChange change the velocity at once, Acceleration works over the next fixed step.
+        public void AddForce(Vector3 force, ForceMode mode) => Add(ref velocity, ref pendingLinear, force, mode);
+        public void AddTorque(Vector3 torque, ForceMode mode) => Add(ref angularVelocity, ref pendingAngular, torque, mode);
         void Add(ref Vector3 vel, ref Vector3 pending, Vector3 v, ForceMode mode)
         {
             if (isKinematic) return;
-            switch (mode)
-            {
-                case ForceMode.VelocityChange: vel += v; break;
-                case ForceMode.Impulse: vel += v / mass; break;
-                case ForceMode.Acceleration: pending += v; break;
-                default: pending += v / mass; break;
-            }
+            if (mode == ForceMode.Acceleration) pending += v;
+            else vel += v;
         }
 
         internal void Step(float dt)
@@ -49,25 +43,19 @@ namespace UnityEngine
     {
         public bool enabled = true;
 
-        // World-space axis-aligned box of a local box.
-        internal void WorldBox(Vector3 center, Vector3 size, out Vector3 min, out Vector3 max)
+        static float Axis(Vector3 v, int a) => a == 0 ? v.x : a == 1 ? v.y : v.z;
+
+        // A sphere of radius r swept from o along unit d against the world-space box around this collider: a hit within maxDistance.
+        internal bool Cast(Vector3 o, float r, Vector3 d, float maxDistance, out RaycastHit hit)
         {
-            min = Vector3.one * float.MaxValue;
-            max = Vector3.one * float.MinValue;
+            var size = this is BoxCollider box ? box.size : Vector3.one;
+            Vector3 min = Vector3.one * float.MaxValue, max = Vector3.one * float.MinValue;
             for (int i = 0; i < 8; i++)
             {
-                var c = center + Vector3.Scale(size * 0.5f, new Vector3((i & 1) == 0 ? -1 : 1, (i & 2) == 0 ? -1 : 1, (i & 4) == 0 ? -1 : 1));
-                var p = transform.TransformPoint(c);
+                var p = transform.TransformPoint(Vector3.Scale(size * 0.5f, new Vector3((i & 1) == 0 ? -1 : 1, (i & 2) == 0 ? -1 : 1, (i & 4) == 0 ? -1 : 1)));
                 min = Vector3.Min(min, p);
                 max = Vector3.Max(max, p);
             }
-        }
-
-        // A sphere of radius r swept from o along unit d: a hit within maxDistance.
-        internal virtual bool Cast(Vector3 o, float r, Vector3 d, float maxDistance, out RaycastHit hit)
-        {
-            var box = this as BoxCollider;
-            WorldBox(box ? box.center : Vector3.zero, box ? box.size : Vector3.one, out var min, out var max);
             min -= Vector3.one * r;
             max += Vector3.one * r;
             hit = new RaycastHit { collider = this };
@@ -75,22 +63,18 @@ namespace UnityEngine
             Vector3 normal = Vector3.zero;
             for (int a = 0; a < 3; a++)
             {
-                float oa = a == 0 ? o.x : a == 1 ? o.y : o.z, da = a == 0 ? d.x : a == 1 ? d.y : d.z;
-                float lo = a == 0 ? min.x : a == 1 ? min.y : min.z, hi = a == 0 ? max.x : a == 1 ? max.y : max.z;
+                float oa = Axis(o, a), da = Axis(d, a), lo = Axis(min, a), hi = Axis(max, a);
                 if (Math.Abs(da) < 1e-8f) { if (oa < lo || oa > hi) return false; continue; }
                 float t1 = (lo - oa) / da, t2 = (hi - oa) / da;
-                float near = Math.Min(t1, t2), far = Math.Max(t1, t2);
-                if (near > tEnter)
+                if (Math.Min(t1, t2) > tEnter)
                 {
-                    tEnter = near;
-                    normal = Vector3.zero;
-                    if (a == 0) normal.x = -Math.Sign(da); else if (a == 1) normal.y = -Math.Sign(da); else normal.z = -Math.Sign(da);
+                    tEnter = Math.Min(t1, t2);
+                    normal = new Vector3(a == 0 ? 1 : 0, a == 1 ? 1 : 0, a == 2 ? 1 : 0) * -Math.Sign(da);
                 }
-                tExit = Math.Min(tExit, far);
+                tExit = Math.Min(tExit, Math.Max(t1, t2));
             }
             if (tEnter > tExit || tExit < 0f || tEnter > maxDistance) return false;
             if (tEnter <= 0f) { hit.normal = -d; return true; } // overlapping at the start
-            hit.distance = tEnter;
             hit.normal = normal;
             hit.point = o + d * tEnter - normal * r;
             return true;
@@ -99,44 +83,17 @@ namespace UnityEngine
 
     public class BoxCollider : Collider
     {
-        public Vector3 center;
         public Vector3 size = Vector3.one;
     }
 
     // Stands in as a unit box scaled by its transform.
     public class MeshCollider : Collider { }
 
-    public class SphereCollider : Collider
-    {
-        public Vector3 center;
-        public float radius = 0.5f;
-
-        internal override bool Cast(Vector3 o, float r, Vector3 d, float maxDistance, out RaycastHit hit)
-        {
-            hit = new RaycastHit { collider = this };
-            var s = transform.lossyScale;
-            float rc = radius * Math.Max(Math.Abs(s.x), Math.Max(Math.Abs(s.y), Math.Abs(s.z)));
-            var c = transform.TransformPoint(center);
-            var m = o - c;
-            float R = r + rc, b = Vector3.Dot(m, d), k = m.sqrMagnitude - R * R;
-            if (k <= 0f) { hit.normal = -d; return true; }
-            float disc = b * b - k;
-            if (b > 0f || disc < 0f) return false;
-            float t = -b - (float)Math.Sqrt(disc);
-            if (t > maxDistance) return false;
-            hit.distance = t;
-            hit.normal = (o + d * t - c).normalized;
-            hit.point = c + hit.normal * rc;
-            return true;
-        }
-    }
-
     public struct RaycastHit
     {
         public Collider collider { get; internal set; }
         public Vector3 point { get; set; }
         public Vector3 normal { get; set; }
-        public float distance { get; set; }
         public Transform transform => collider != null ? collider.transform : null;
     }
 
@@ -144,13 +101,11 @@ namespace UnityEngine
     {
         public Collision(GameObject gameObject) { this.gameObject = gameObject; }
         public GameObject gameObject { get; }
-        public Transform transform => gameObject.transform;
     }
 
     public static class Physics
     {
-        public static Vector3 gravity { get; set; } = new Vector3(0f, -9.81f, 0f);
-        public const int DefaultRaycastLayers = -5;
+        public static Vector3 gravity { get; } = new Vector3(0f, -9.81f, 0f);
 
         internal static void Simulate(float dt)
         {
@@ -160,7 +115,7 @@ namespace UnityEngine
                         if (c is Rigidbody rb && rb) rb.Step(dt);
         }
 
-        public static RaycastHit[] SphereCastAll(Vector3 origin, float radius, Vector3 direction, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
+        public static RaycastHit[] SphereCastAll(Vector3 origin, float radius, Vector3 direction, float maxDistance, int layerMask)
         {
             var hits = new List<RaycastHit>();
             var d = direction.normalized;
@@ -174,18 +129,14 @@ namespace UnityEngine
         }
     }
 
-    public struct LayerMask
+    public static class LayerMask
     {
-        static readonly Dictionary<string, int> layers = new Dictionary<string, int> { { "Default", 0 }, { "TransparentFX", 1 }, { "Ignore Raycast", 2 }, { "Water", 4 }, { "UI", 5 } };
-        static int next = 8;
-        public int value { get; set; }
-        public static implicit operator int(LayerMask m) => m.value;
-        public static implicit operator LayerMask(int v) => new LayerMask { value = v };
+        static readonly Dictionary<string, int> layers = new Dictionary<string, int>();
 
-        // Layer names get numbers from 8 on, in the order they are first asked for.
+        // Layer names get numbers from 8 on (the first user layer), in the order they are first asked for.
         public static int NameToLayer(string layerName)
         {
-            if (!layers.TryGetValue(layerName, out var n)) layers[layerName] = n = next++;
+            if (!layers.TryGetValue(layerName, out var n)) layers[layerName] = n = 8 + layers.Count;
             return n;
         }
         public static int GetMask(params string[] layerNames)

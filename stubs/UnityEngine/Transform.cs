@@ -12,12 +12,11 @@ namespace UnityEngine
         Quaternion lr = Quaternion.identity;
         Vector3 ls = Vector3.one;
 
-        protected internal Transform() { }
+        internal Transform() { }
 
         internal void CopyLocal(Transform o) { lp = o.lp; lr = o.lr; ls = o.ls; }
 
         public Vector3 localPosition { get => lp; set => lp = value; }
-        public Quaternion localRotation { get => lr; set => lr = value; }
         public Vector3 localScale { get => ls; set => ls = value; }
         public Vector3 localEulerAngles { get => lr.eulerAngles; set => lr = Quaternion.Euler(value); }
 
@@ -35,7 +34,7 @@ namespace UnityEngine
 
         public Vector3 right => rotation * Vector3.right;
         public Vector3 up => rotation * Vector3.up;
-        public Vector3 forward { get => rotation * Vector3.forward; set => rotation = Quaternion.LookRotation(value); }
+        public Vector3 forward => rotation * Vector3.forward;
 
         public Vector3 TransformPoint(Vector3 p)
         {
@@ -50,12 +49,10 @@ namespace UnityEngine
         }
         static float Div(float a, float b) => b == 0f ? 0f : a / b;
 
-        public void LookAt(Transform target) => LookAt(target.position, Vector3.up);
-        public void LookAt(Vector3 worldPosition) => LookAt(worldPosition, Vector3.up);
-        public void LookAt(Vector3 worldPosition, Vector3 worldUp)
+        public void LookAt(Vector3 worldPosition)
         {
             var d = worldPosition - position;
-            if (d != Vector3.zero) rotation = Quaternion.LookRotation(d, worldUp);
+            if (d != Vector3.zero) rotation = Quaternion.LookRotation(d);
         }
 
         public Transform parent { get => parentT; set => SetParent(value, true); }
@@ -64,7 +61,6 @@ namespace UnityEngine
         public int GetSiblingIndex() => parentT != null ? parentT.children.IndexOf(this) : 0;
         public IEnumerator GetEnumerator() => children.ToArray().GetEnumerator();
 
-        public void SetParent(Transform p) => SetParent(p, true);
         public void SetParent(Transform p, bool worldPositionStays)
         {
             if (p == parentT) return;
@@ -84,22 +80,16 @@ namespace UnityEngine
         }
     }
 
-    // A RectTransform keeps its anchors at the parent's centre: anchoredPosition is the local x/y.
+    // No layout is done: anchoredPosition is the local x/y, and offsetMax only holds what is set.
     public sealed class RectTransform : Transform
     {
         internal RectTransform() { }
-        public Vector2 pivot = new Vector2(0.5f, 0.5f);
-        public Vector2 sizeDelta = new Vector2(100f, 100f);
+        public Vector2 offsetMax;
 
         public Vector2 anchoredPosition
         {
             get => localPosition;
             set => localPosition = new Vector3(value.x, value.y, localPosition.z);
-        }
-        public Vector2 offsetMax
-        {
-            get => anchoredPosition + Vector2.Scale(sizeDelta, Vector2.one - pivot);
-            set { var d = value - offsetMax; sizeDelta += d; anchoredPosition += Vector2.Scale(d, pivot); }
         }
     }
 }

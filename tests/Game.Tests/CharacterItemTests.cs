@@ -59,8 +59,8 @@ public class CharacterItemTests : GameTest
         CharacterItem clicked = null;
         item.ClickItemCallback = i => { clicked = i; i.Selected(); };
         CustomButton button = item.GetComponent<CustomButton>();
-        button.OnPointerDown(new PointerEventData(EventSystem.current));
-        button.OnPointerUp(new PointerEventData(EventSystem.current));
+        button.OnPointerDown(new PointerEventData(null));
+        button.OnPointerUp(new PointerEventData(null));
         Assert.Same(item, clicked);
         Assert.True(item.ccSelect.activeSelf);
         item.UnSelected();

@@ -58,7 +58,7 @@ public class CharacterSceneTests : Prefabs
         Step(0.5f);
     }
 
-    static PointerEventData Pointer() => new PointerEventData(EventSystem.current);
+    static PointerEventData Pointer() => new PointerEventData(null);
 
     // A tap reaches a button only while its image takes raycasts.
     static CustomButton Down(Component button)
@@ -91,7 +91,7 @@ public class CharacterSceneTests : Prefabs
         Assert.Equal(Str("@6003"), mScene.ccCharacterName_Text.text);
         Assert.Equal(Str("@5110"), mScene.ccEquipBtnLabel_Text.text);
         Assert.Equal("1.5K", mScene.ccCashLabel_Text.text);
-        Assert.NotNull(mScene.ccMapRoot.GetComponentInChildren<Character>());
+        Assert.NotEmpty(mScene.ccMapRoot.GetComponentsInChildren<Character>());
     }
 
     [Fact]
@@ -133,7 +133,7 @@ public class CharacterSceneTests : Prefabs
         CM.SetAbilityCurrent(2, 5);
         Select(2, 1);
         Press(mScene.ccRecoverBtn_CustomButton);
-        CashAdsLayer layer = mScene.ccPopLayer.GetComponentInChildren<CashAdsLayer>();
+        CashAdsLayer layer = mScene.ccPopLayer.GetComponentsInChildren<CashAdsLayer>().FirstOrDefault();
         Assert.Equal("100", layer.ccCashLabel_Text.text);
         Assert.False(layer.ccAdsBtn.activeSelf);
         Press(layer.ccCloseBtn_CustomButton);

@@ -23,7 +23,7 @@ public class GameSceneTests : Prefabs
         Assert.Equal(12, gs.ccKnifeLayerTransform.Cast<Transform>().Count(t => t.gameObject.activeSelf));
         for (int i = 0; i < 2; i++)
         {
-            PointerEventData ped = new PointerEventData(EventSystem.current);
+            PointerEventData ped = new PointerEventData(null);
             gs.ccFullScreenEvent_UGUIEvent.OnPointerDown(ped);
             gs.ccFullScreenEvent_UGUIEvent.OnPointerUp(ped);
             Step(0.6f);
@@ -34,7 +34,7 @@ public class GameSceneTests : Prefabs
         Assert.Equal(StringTemplate.Tem("@3001").text, gs.ccGameLayer.FindGameObjectByName("Text2").GetComponent<Text>().text);
         Assert.Equal(18, Player.mKnifeCount);
         Assert.Equal(18, gs.ccKnifeLayerTransform.childCount);
-        Assert.Equal(2, Map.GetComponentsInChildren<Bullet01>().Length);
+        Assert.Equal(2, Map.gameObject.GetComponentsInChildren<Bullet01>().Length);
         Assert.Single(Events("UEvent_levelStart"));
     }
 
@@ -90,7 +90,7 @@ public class GameSceneTests : Prefabs
             from n in new[] { "Icon", "Name", "Intro", "Level", "Value", "Cost", "BuyBtn" } select "Talent0" + t + "/" + n).ToArray());
         GameScene gs = Scene();
         Press(gs, "HomeSettingBtn");
-        Assert.NotNull(gs.ccTopLayer.GetComponentInChildren<HomeSetting>());
+        Assert.NotEmpty(gs.ccTopLayer.GetComponentsInChildren<HomeSetting>());
         Press(gs, "TalentBtn");
         Press(Layer<TalentLayer>(gs.ccPopLayerTransform), "BuyBtn");
         Assert.Equal("100", gs.ccCashLabel_Text.text);

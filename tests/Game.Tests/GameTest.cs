@@ -50,7 +50,11 @@ public abstract class GameTest : IDisposable
     /// <summary>A node as a scene or prefab would hold it, with the named components.</summary>
     protected static GameObject Node(string name, GameObject parent = null, params Type[] components)
     {
-        GameObject go = new GameObject(name, components);
+        GameObject go = new GameObject(name);
+        foreach (Type t in components)
+        {
+            go.AddComponent(t);
+        }
         if (parent)
         {
             go.transform.SetParent(parent.transform, false);

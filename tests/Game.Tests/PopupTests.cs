@@ -36,7 +36,7 @@ public class PopupTests : GameTest
         : n == "Icon" || n.StartsWith("BG") ? new[] { typeof(Image) }
         : n.StartsWith("Talent") || n.EndsWith("Off") ? new Type[0] : new[] { typeof(Text) };
 
-    static PointerEventData Pointer() => new PointerEventData(EventSystem.current);
+    static PointerEventData Pointer() => new PointerEventData(null);
 
     static void Press(Component layer, string button)
     {

@@ -52,7 +52,7 @@ public abstract class Prefabs : GameTest
         Prefab("Entities/Balloons/Balloon01", p =>
         {
             p.AddComponent<Balloon>();
-            Node("Piece", On(Node("Trunk", p, typeof(SphereCollider), typeof(DOTweenAnimation)), "Balloon"));
+            Node("Piece", On(Node("Trunk", p, typeof(BoxCollider), typeof(DOTweenAnimation)), "Balloon"));
         });
         Prefab(Jump, p =>
         {
@@ -63,7 +63,7 @@ public abstract class Prefabs : GameTest
         Prefab(Item, p =>
         {
             On(p, "WorldItem").AddComponent<WorldItem>();
-            p.AddComponent<SphereCollider>();
+            p.AddComponent<BoxCollider>();
             Node("Trunk01", p);
         });
         Prefab("Entities/WorldItems/ItemKnifeGame", p =>
@@ -135,7 +135,7 @@ public abstract class Prefabs : GameTest
 
     protected static GameObject Trunk(Component c) => c.gameObject.YHFindGameObjectByName("Trunk");
 
-    protected static void Land(Character c, Component board) => c.SendMessage("OnCollisionEnter", new Collision(board.gameObject));
+    protected static void Land(Character c, Component board) => c.gameObject.SendMessage("OnCollisionEnter", new Collision(board.gameObject));
 
     /// <summary>
     /// The game screen on the saved level, with the UI prefabs and effects its paths read. The
@@ -177,10 +177,10 @@ public abstract class Prefabs : GameTest
     protected static void Press(Component owner, string button)
     {
         CustomButton b = owner.gameObject.FindGameObjectByName(button).GetComponent<CustomButton>();
-        b.OnPointerDown(new PointerEventData(EventSystem.current));
-        b.OnPointerUp(new PointerEventData(EventSystem.current));
+        b.OnPointerDown(new PointerEventData(null));
+        b.OnPointerUp(new PointerEventData(null));
     }
 
     /// <summary>The newest pop-up of that kind under the layer.</summary>
-    protected static T Layer<T>(Transform layer) where T : PopupPanel => layer.GetComponentsInChildren<T>().LastOrDefault();
+    protected static T Layer<T>(Transform layer) where T : PopupPanel => layer.gameObject.GetComponentsInChildren<T>().LastOrDefault();
 }
