@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
@@ -72,6 +74,30 @@ public abstract class GameTest : IDisposable
         }
         Resources.Register(path, go);
         return go;
+    }
+
+    /// <summary>A UI prefab with the named nodes ("Parent/Child" nests): buttons get a CustomButton,
+    /// icons and backgrounds an Image, groups and marks nothing, labels a Text.</summary>
+    protected static void Ui(string path, params string[] names) => Prefab(path, root =>
+    {
+        foreach (string name in names)
+        {
+            GameObject p = root;
+            foreach (string n in name.Split('/'))
+            {
+                p = p.FindGameObjectByName(n) ?? Node(n, p, n.EndsWith("Btn") ? new[] { typeof(CustomButton) }
+                    : n == "Icon" || n.StartsWith("BG") ? new[] { typeof(Image) }
+                    : n.StartsWith("Talent") || n.EndsWith("Off") ? new Type[0] : new[] { typeof(Text) });
+            }
+        }
+    });
+
+    /// <summary>Taps the named button under owner, as the event system would.</summary>
+    protected static void Press(Component owner, string button)
+    {
+        CustomButton b = owner.gameObject.FindGameObjectByName(button).GetComponent<CustomButton>();
+        b.OnPointerDown(new PointerEventData(null));
+        b.OnPointerUp(new PointerEventData(null));
     }
 
     /// <summary>The analytics events of that name that reached the platform.</summary>

@@ -18,32 +18,7 @@ public class PopupTests : GameTest
         Ui("UI/Prefabs/Common/Tips", "Label");
     }
 
-    // A pop-up prefab with the named nodes ("Parent/Child" nests): buttons get a CustomButton,
-    // icons and backgrounds an Image, groups nothing, the rest a Text.
-    static void Ui(string path, params string[] names) => Prefab(path, root =>
-    {
-        foreach (string name in names)
-        {
-            GameObject p = root;
-            foreach (string n in name.Split('/'))
-            {
-                p = p.FindGameObjectByName(n) ?? Node(n, p, Kind(n));
-            }
-        }
-    });
-
-    static Type[] Kind(string n) => n.EndsWith("Btn") ? new[] { typeof(CustomButton) }
-        : n == "Icon" || n.StartsWith("BG") ? new[] { typeof(Image) }
-        : n.StartsWith("Talent") || n.EndsWith("Off") ? new Type[0] : new[] { typeof(Text) };
-
     static PointerEventData Pointer() => new PointerEventData(null);
-
-    static void Press(Component layer, string button)
-    {
-        CustomButton b = layer.gameObject.FindGameObjectByName(button).GetComponent<CustomButton>();
-        b.OnPointerDown(Pointer());
-        b.OnPointerUp(Pointer());
-    }
 
     static string Label(Component layer, string name) => layer.gameObject.FindGameObjectByName(name).GetComponent<Text>().text;
 

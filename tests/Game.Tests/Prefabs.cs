@@ -160,27 +160,6 @@ public abstract class Prefabs : GameTest
     /// <summary>The scene's hero in play: the last one put on the LevelNode.</summary>
     protected static Character Player => Map.Cast<Transform>().Select(t => t.GetComponent<Character>()).Last(c => c);
 
-    /// <summary>A UI prefab with the named nodes ("Parent/Child" nests): buttons get a CustomButton, icons and backgrounds an Image, groups and marks nothing, labels a Text.</summary>
-    protected static void Ui(string path, params string[] names) => Prefab(path, root =>
-    {
-        foreach (string name in names)
-        {
-            GameObject p = root;
-            foreach (string n in name.Split('/'))
-            {
-                p = p.FindGameObjectByName(n) ?? Node(n, p, n.EndsWith("Btn") ? new[] { typeof(CustomButton) } : n == "Icon" || n.StartsWith("BG") ? new[] { typeof(Image) }
-                    : n.StartsWith("Talent") || n.EndsWith("Off") ? new Type[0] : new[] { typeof(Text) });
-            }
-        }
-    });
-
-    protected static void Press(Component owner, string button)
-    {
-        CustomButton b = owner.gameObject.FindGameObjectByName(button).GetComponent<CustomButton>();
-        b.OnPointerDown(new PointerEventData(null));
-        b.OnPointerUp(new PointerEventData(null));
-    }
-
     /// <summary>The newest pop-up of that kind under the layer.</summary>
     protected static T Layer<T>(Transform layer) where T : PopupPanel => layer.gameObject.GetComponentsInChildren<T>().LastOrDefault();
 }
