@@ -51,31 +51,6 @@ public class BalloonTemplate
 		}
 	}
 
-	public static List<BalloonTemplate> Lis(params object[] keys)
-	{
-		Serialize();
-		string text = "";
-		foreach (object obj in keys)
-		{
-			text = text + obj.ToString() + ":";
-		}
-		List<BalloonTemplate> list = new List<BalloonTemplate>();
-		foreach (KeyValuePair<string, BalloonTemplate> item in msData)
-		{
-			if ((item.Key.ToString() + ":").StartsWith(text))
-			{
-				list.Add(item.Value);
-			}
-		}
-		return list;
-	}
-
-	public static Dictionary<string, BalloonTemplate> Dic()
-	{
-		Serialize();
-		return msData;
-	}
-
 	public static BalloonTemplate Tem(params object[] keys)
 	{
 		Serialize();

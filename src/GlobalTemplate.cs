@@ -48,31 +48,6 @@ public class GlobalTemplate
 		}
 	}
 
-	public static List<GlobalTemplate> Lis(params object[] keys)
-	{
-		Serialize();
-		string text = "";
-		foreach (object obj in keys)
-		{
-			text = text + obj.ToString() + ":";
-		}
-		List<GlobalTemplate> list = new List<GlobalTemplate>();
-		foreach (KeyValuePair<string, GlobalTemplate> item in msData)
-		{
-			if ((item.Key.ToString() + ":").StartsWith(text))
-			{
-				list.Add(item.Value);
-			}
-		}
-		return list;
-	}
-
-	public static Dictionary<string, GlobalTemplate> Dic()
-	{
-		Serialize();
-		return msData;
-	}
-
 	public static GlobalTemplate Tem(params object[] keys)
 	{
 		Serialize();

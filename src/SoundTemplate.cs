@@ -51,31 +51,6 @@ public class SoundTemplate
 		}
 	}
 
-	public static List<SoundTemplate> Lis(params object[] keys)
-	{
-		Serialize();
-		string text = "";
-		foreach (object obj in keys)
-		{
-			text = text + obj.ToString() + ":";
-		}
-		List<SoundTemplate> list = new List<SoundTemplate>();
-		foreach (KeyValuePair<string, SoundTemplate> item in msData)
-		{
-			if ((item.Key.ToString() + ":").StartsWith(text))
-			{
-				list.Add(item.Value);
-			}
-		}
-		return list;
-	}
-
-	public static Dictionary<string, SoundTemplate> Dic()
-	{
-		Serialize();
-		return msData;
-	}
-
 	public static SoundTemplate Tem(params object[] keys)
 	{
 		Serialize();

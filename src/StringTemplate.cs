@@ -48,31 +48,6 @@ public class StringTemplate
 		}
 	}
 
-	public static List<StringTemplate> Lis(params object[] keys)
-	{
-		Serialize();
-		string text = "";
-		foreach (object obj in keys)
-		{
-			text = text + obj.ToString() + ":";
-		}
-		List<StringTemplate> list = new List<StringTemplate>();
-		foreach (KeyValuePair<string, StringTemplate> item in msData)
-		{
-			if ((item.Key.ToString() + ":").StartsWith(text))
-			{
-				list.Add(item.Value);
-			}
-		}
-		return list;
-	}
-
-	public static Dictionary<string, StringTemplate> Dic()
-	{
-		Serialize();
-		return msData;
-	}
-
 	public static StringTemplate Tem(params object[] keys)
 	{
 		Serialize();

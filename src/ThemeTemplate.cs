@@ -54,31 +54,6 @@ public class ThemeTemplate
 		}
 	}
 
-	public static List<ThemeTemplate> Lis(params object[] keys)
-	{
-		Serialize();
-		string text = "";
-		foreach (object obj in keys)
-		{
-			text = text + obj.ToString() + ":";
-		}
-		List<ThemeTemplate> list = new List<ThemeTemplate>();
-		foreach (KeyValuePair<string, ThemeTemplate> item in msData)
-		{
-			if ((item.Key.ToString() + ":").StartsWith(text))
-			{
-				list.Add(item.Value);
-			}
-		}
-		return list;
-	}
-
-	public static Dictionary<string, ThemeTemplate> Dic()
-	{
-		Serialize();
-		return msData;
-	}
-
 	public static ThemeTemplate Tem(params object[] keys)
 	{
 		Serialize();

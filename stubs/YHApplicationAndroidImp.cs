@@ -2,7 +2,7 @@
 // notification and store SDKs. None of them is here. This plain stand-in never has an ad ready,
 // completes every show call at once without a reward, answers every purchase unpaid and every
 // restore with nothing, and writes the other calls to Debug.Log. Only a test's own call may set
-// TestPurchaseSucceeds; no program code does.
+// TestPurchaseSucceeds: it is internal, and only the Game.Tests assembly sees it.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -12,7 +12,7 @@ public class YHApplicationAndroidImp : YHApplication
     /// <summary>
     /// Test switch: when a test sets it, IapBuy reports the product as paid.
     /// </summary>
-    public static bool TestPurchaseSucceeds = false;
+    internal static bool TestPurchaseSucceeds = false;
 
     public override void ManuallyInitializeAds(AdsType adsType)
     {

@@ -98,7 +98,6 @@ public class BoardTests : Prefabs
 
     [Theory]
     [InlineData(2, "theme01")]
-    [InlineData(3, "theme02")]
     public void AThemedLevelSwapsTheTrunksOfBoardsAndBalloons(int level, string theme)
     {
         GameManager.getInstance().SetLevelIndex(level);

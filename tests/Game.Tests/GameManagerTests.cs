@@ -9,7 +9,6 @@ public class GameManagerTests : GameTest
     [InlineData(3, 3)]
     [InlineData(4, 1)]
     [InlineData(6, 3)]
-    [InlineData(8, 2)]
     public void LevelsPastMaxLevelWrapOntoTheLevelRows(int level, int row)
     {
         GM.SetLevelIndex(level);

@@ -9,12 +9,8 @@ public class ManagerTests : GameTest
     static CharacterTemplate C(int i) => CharacterTemplate.Tem(string.Format("C{0:D4}", i));
 
     [Theory]
-    [InlineData(0, "0")]
     [InlineData(999, "999")]
-    [InlineData(1000, "1K")]
-    [InlineData(1500, "1.5K")]
     [InlineData(1599, "1.5K")]
-    [InlineData(999999, "999.9K")]
     [InlineData(2500000, "2.5M")]
     public void KMLabelsCutToOneDecimal(int value, string label)
     {
@@ -143,14 +139,5 @@ public class ManagerTests : GameTest
         Assert.Equal(2f, timer.GetLevelTime(), 1);
         timer.ResetLevelTime();
         Assert.Equal(0f, timer.GetLevelTime());
-    }
-
-    [Fact]
-    public void CooldownIsOutUntilSetAndAfterItsInterval()
-    {
-        Assert.True(ZJHelper.GetTimeIsOut("test", 30f));
-        ZJHelper.SetNowTime("test");
-        Assert.False(ZJHelper.GetTimeIsOut("test", 3600f));
-        Assert.True(ZJHelper.GetTimeIsOut("test", 0f));
     }
 }

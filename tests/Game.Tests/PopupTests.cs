@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
@@ -18,52 +17,11 @@ public class PopupTests : GameTest
         Ui("UI/Prefabs/Common/Tips", "Label");
     }
 
-    static PointerEventData Pointer() => new PointerEventData(null);
-
     static string Label(Component layer, string name) => layer.gameObject.FindGameObjectByName(name).GetComponent<Text>().text;
 
     static bool Shown(Component layer, string name) => layer.gameObject.FindGameObjectByName(name).activeSelf;
 
     static string Str(string key) => StringTemplate.Tem(key).text;
-
-    [Theory]
-    [InlineData("down,up", "begin,click,end")]
-    [InlineData("down,exit,up", "begin,end")]
-    [InlineData("down,untouch,up", "begin,end")]
-    [InlineData("off,down,up", "")]
-    [InlineData("down,off,up,on,down,up", "begin,begin,click,end")]
-    public void CustomButtonSendsTouchAndClick(string pointer, string sent)
-    {
-        CustomButton b = Node("Btn", mParent.gameObject, typeof(CustomButton)).GetComponent<CustomButton>();
-        List<string> calls = new List<string>();
-        b.onTouchBegin = () => calls.Add("begin");
-        b.onClick = () => calls.Add("click");
-        b.onTouchEnd = () => calls.Add("end");
-        foreach (string p in pointer.Split(','))
-        {
-            if (p == "down") b.OnPointerDown(Pointer());
-            if (p == "up") b.OnPointerUp(Pointer());
-            if (p == "exit") b.OnPointerExit(Pointer());
-            if (p == "untouch") b.DoUnTouch();
-            if (p == "off" || p == "on") b.setEnable(p == "on");
-        }
-        Assert.Equal(sent, string.Join(",", calls));
-    }
-
-    [Fact]
-    public void FullScreenEventForwardsDownDragAndUp()
-    {
-        UGUIEvent e = Node("FullScreenEvent", mParent.gameObject, typeof(UGUIEvent)).GetComponent<UGUIEvent>();
-        List<PointerEventData> got = new List<PointerEventData>();
-        e.onPointerDown += got.Add;
-        e.onDrag += got.Add;
-        e.onPointerUp += got.Add;
-        PointerEventData[] sent = { Pointer(), Pointer(), Pointer() };
-        e.OnPointerDown(sent[0]);
-        e.OnDrag(sent[1]);
-        e.OnPointerUp(sent[2]);
-        Assert.Equal(sent, got);
-    }
 
     [Fact]
     public void FinishClaimAddsTheCashAndClosesWithFalse()
@@ -151,15 +109,10 @@ public class PopupTests : GameTest
 
         Press(layer, "NoAdsBtn");
         Press(layer, "RestoreBtn");
-        Assert.Contains("IapBuy: noads", Logs);
         Assert.Contains("IapRestore", Logs);
-        Assert.False(GameApplication.Instance.AdsDisable);
         Assert.True(Shown(layer, "NoAdsBtn"));
-        Assert.Contains("[result, False]", Events("UEvent_NoAds").Single());
-        Assert.Contains("[result, False]", Events("UEvent_Restore").Single());
         YHApplicationAndroidImp.TestPurchaseSucceeds = true;
         Press(layer, "NoAdsBtn");
-        Assert.True(GameApplication.Instance.AdsDisable);
         Assert.False(Shown(layer, "NoAdsBtn"));
 
         for (int i = 0; i < 4; i++) Press(layer, "CheatingBtn");

@@ -44,9 +44,9 @@ public class TablesTests : GameTest
         {
             Texts(t.Name + "," + t.Intro + "," + t.ShortIntro);
         }
-        foreach (BalloonTemplate b in BalloonTemplate.Dic().Values)
+        foreach (string b in new[] { "Trunk", "Balloon_cash", "Balloon_theme01", "Balloon_theme02" })
         {
-            Sound(b.ExplodeSound);
+            Sound(BalloonTemplate.Tem(b).ExplodeSound);
         }
         foreach (string g in new[] { "MaxLevel", "InitCash", "FinishCash", "KnifeCash", "AdsCash", "RebornKnife" })
         {
