@@ -342,7 +342,7 @@ public class Character : MonoBehaviour
         StopSlowJump();
     }
 
-    private void AddKnifeByReborn(int count)
+    public void AddKnifeByReborn(int count)
     {
         mKnifeCount += count;
         RefreshKnifeCallback(count);

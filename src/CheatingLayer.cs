@@ -115,8 +115,7 @@ public class CheatingLayer : PopupPanel
     private void OnKnifeBtnClicked()
     {
         // Same path as a reborn: the count goes up and the game screen adds the knife icons.
-        mCharacter.mKnifeCount += CheatKnife;
-        mCharacter.RefreshKnifeCallback(CheatKnife);
+        mCharacter.AddKnifeByReborn(CheatKnife);
     }
 
     private void OnFreeAllBtnClicked()

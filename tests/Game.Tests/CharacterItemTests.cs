@@ -1,4 +1,3 @@
-using UnityEngine.UI;
 using Xunit;
 
 public class CharacterItemTests : GameTest
@@ -7,13 +6,7 @@ public class CharacterItemTests : GameTest
 
     public CharacterItemTests()
     {
-        Prefab("UI/Prefabs/CharacterScene/CharacterItem", go =>
-        {
-            Node("Icon", go, typeof(Image));
-            Node("Select", go);
-            Node("Lock", go);
-            Node("Used", go);
-        });
+        CharacterItemPrefab();
     }
 
     // A cell as CharacterScene makes it: CharacterItem.Create, filled by the grid with its CItem.

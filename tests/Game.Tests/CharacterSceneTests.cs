@@ -14,20 +14,9 @@ public class CharacterSceneTests : Prefabs
 
     public CharacterSceneTests()
     {
-        Prefab("UI/Prefabs/CharacterScene/CharacterItem", p =>
-        {
-            Node("Icon", p, typeof(Image));
-            Node("Select", p);
-            Node("Lock", p);
-            Node("Used", p);
-        });
-        Prefab("UI/Prefabs/Common/Tips", p => Node("Label", p, typeof(Text)));
-        Prefab("UI/Prefabs/Common/CashAdsLayer", p =>
-        {
-            Node("CashLabel", p, typeof(Text));
-            Node("AdsBtn", p, typeof(CustomButton));
-            Node("CloseBtn", p, typeof(CustomButton));
-        });
+        CharacterItemPrefab();
+        Ui("UI/Prefabs/Common/Tips", "Label");
+        Ui("UI/Prefabs/Common/CashAdsLayer", "CashLabel", "AdsBtn", "CloseBtn");
         Node("Canvas", null, typeof(Canvas));
     }
 

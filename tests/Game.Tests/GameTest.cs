@@ -92,6 +92,15 @@ public abstract class GameTest : IDisposable
         }
     });
 
+    /// <summary>The character list cell's prefab, as CharacterItem finds its nodes.</summary>
+    protected static void CharacterItemPrefab() => Prefab("UI/Prefabs/CharacterScene/CharacterItem", go =>
+    {
+        Node("Icon", go, typeof(Image));
+        Node("Select", go);
+        Node("Lock", go);
+        Node("Used", go);
+    });
+
     /// <summary>Taps the named button under owner, as the event system would.</summary>
     protected static void Press(Component owner, string button)
     {
