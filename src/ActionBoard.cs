@@ -435,7 +435,7 @@ public class ActionBoard : MonoBehaviour
         b.RemoveTrail();
 
         b.mRigidbody.velocity = Vector3.zero;
-        b.mRigidbody.isKinematic = false;
+        b.mRigidbody.isKinematic = true;
         b.mCollider.enabled = false;
 
         b.transform.parent = transform;

@@ -31,6 +31,11 @@ public class Bullet04 : Bullet
             RaycastHit[] hitInfos = Physics.SphereCastAll(this.transform.position, mRadius, dir, distance, LayerMask.GetMask("ActionBoard", "Balloon"));
             foreach (var hitInfo in hitInfos)
             {
+                // Once a board has stopped it, the rest of this sweep lies behind that board.
+                if (!IsFly)
+                {
+                    break;
+                }
                 CheckHit(hitInfo);
             }
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// One row of the projectile table: thirteen cells per row, in the order read below.
@@ -69,9 +70,8 @@ public class BulletTemplate
 			// cell shows up as type 0.
 			int.TryParse(array2[1], out bulletTemplate.Type);
 			bulletTemplate.PrefabsName = array2[2];
-			// float.TryParse uses the current culture, so a cell such as "0.5" can read
-			// differently where the decimal mark is a comma. A failed parse leaves 0.
-			float.TryParse(array2[3], out bulletTemplate.Radius);
+			// Read with a period as the decimal mark whatever the culture. A failed parse leaves 0.
+			float.TryParse(array2[3], NumberStyles.Float, CultureInfo.InvariantCulture, out bulletTemplate.Radius);
 			bulletTemplate.ItemTrunk = array2[4];
 			bulletTemplate.Icon = array2[5];
 			bulletTemplate.Trail = array2[6];

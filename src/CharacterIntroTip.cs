@@ -476,9 +476,8 @@ public class CharacterIntroTip : MonoBehaviour
         if (mType == 2)
         {
             // Auto-close for type 2 only. It runs on unscaled time, so it still closes after 5
-            // seconds while Time.timeScale is 0. The sequence has no target and every tip shares
-            // this id.
-            DOTween.Sequence().SetUpdate(true).SetId("CharacterChatAutoClose").AppendInterval(5).AppendCallback(DoHide);
+            // seconds while Time.timeScale is 0. The sequence has no target; its id is this tip.
+            DOTween.Sequence().SetUpdate(true).SetId(this).AppendInterval(5).AppendCallback(DoHide);
         }
     }
     
@@ -500,12 +499,17 @@ public class CharacterIntroTip : MonoBehaviour
     public void DoDestroy()
     {
         // The auto-close sequence is not tied to this transform, so the DOKill below cannot stop
-        // it. Killing by id cancels it here, but it also cancels the pending auto-close of every
-        // other open type 2 tip.
-        DOTween.Kill("CharacterChatAutoClose");
+        // it. Killing by this tip's id cancels it here and leaves other tips' auto-close alone.
+        DOTween.Kill(this);
         // Stops the show or hide scale tweens before the object goes. A killed hide tween does not
         // run its OnComplete, so Destroy is called only here.
         transform.DOKill();
         Destroy(gameObject);
+    }
+
+    private void OnDestroy()
+    {
+        // A tip hidden early or destroyed with its parent must not be hidden again by its auto-close.
+        DOTween.Kill(this);
     }
 }

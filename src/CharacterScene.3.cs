@@ -1191,7 +1191,7 @@ public partial class CharacterScene : SceneBase
 		// Turns the sky from 0 to 360 degrees over 360 seconds, one degree per second, with no
 		// end. Because 360 and 0 are the same angle, LoopType.Restart jumps back without a visible
 		// snap.
-		RenderSettings.skybox.DOFloat(360f, "_Rotation", 360f).SetLoops(-1, LoopType.Restart);
+		RenderSettings.skybox.DOFloat(360f, "_Rotation", 360f).SetEase(Ease.Linear).SetLoops(-1, LoopType.Restart);
 	}
 
 	protected override void OnDestroy()

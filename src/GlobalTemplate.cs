@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// One game-wide number, keyed by its name. value is a float.
@@ -43,7 +44,7 @@ public class GlobalTemplate
 			}, StringSplitOptions.None);
 			GlobalTemplate globalTemplate = new GlobalTemplate();
 			globalTemplate.key = array2[0];
-			float.TryParse(array2[1], out globalTemplate.value);
+			float.TryParse(array2[1], NumberStyles.Float, CultureInfo.InvariantCulture, out globalTemplate.value);
 			msData.Add(globalTemplate.key, globalTemplate);
 		}
 	}

@@ -208,7 +208,7 @@ public class ShowBoard : MonoBehaviour
         
         b.mRigidbody.velocity = Vector3.zero;
         
-        b.mRigidbody.isKinematic = false;
+        b.mRigidbody.isKinematic = true;
         b.mCollider.enabled = false;
         
         b.transform.parent = transform;
@@ -224,7 +224,7 @@ public class ShowBoard : MonoBehaviour
         
         b.mRigidbody.velocity = Vector3.zero;
         
-        b.mRigidbody.isKinematic = false;
+        b.mRigidbody.isKinematic = true;
         b.mCollider.enabled = false;
         
         b.transform.parent = transform;

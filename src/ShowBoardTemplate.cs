@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// One display board. Character rows reference these by id through their ShowBoard cell.
@@ -54,10 +55,10 @@ public class ShowBoardTemplate
 			ShowBoardTemplate showBoardTemplate = new ShowBoardTemplate();
 			showBoardTemplate.key = array2[0];
 			int.TryParse(array2[1], out showBoardTemplate.Type);
-			// ShowInterval and BulletDelay use culture-dependent float.TryParse, and a failed
-			// parse leaves 0.
-			float.TryParse(array2[2], out showBoardTemplate.ShowInterval);
-			float.TryParse(array2[3], out showBoardTemplate.BulletDelay);
+			// ShowInterval and BulletDelay take a period as the decimal mark whatever the culture,
+			// and a failed parse leaves 0.
+			float.TryParse(array2[2], NumberStyles.Float, CultureInfo.InvariantCulture, out showBoardTemplate.ShowInterval);
+			float.TryParse(array2[3], NumberStyles.Float, CultureInfo.InvariantCulture, out showBoardTemplate.BulletDelay);
 			showBoardTemplate.PrefabsName = array2[4];
 			showBoardTemplate.BodyName = array2[5];
 			msData.Add(showBoardTemplate.key, showBoardTemplate);

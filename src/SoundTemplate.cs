@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// One sound: Clip is the Resources path of its AudioClip, Volume a float.
@@ -46,7 +47,7 @@ public class SoundTemplate
 			SoundTemplate soundTemplate = new SoundTemplate();
 			soundTemplate.key = array2[0];
 			soundTemplate.Clip = array2[1];
-			float.TryParse(array2[2], out soundTemplate.Volume);
+			float.TryParse(array2[2], NumberStyles.Float, CultureInfo.InvariantCulture, out soundTemplate.Volume);
 			msData.Add(soundTemplate.key, soundTemplate);
 		}
 	}

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// One upgrade row. value is a float, Cost is an int, and everything else is text.
@@ -57,9 +58,9 @@ public class TalentTemplate
 			talentTemplate.Name = array2[2];
 			talentTemplate.Intro = array2[3];
 			talentTemplate.ShortIntro = array2[4];
-			// Cells 5 and 6 fall back to 0 when they cannot be parsed. value uses the current
-			// culture's decimal mark.
-			float.TryParse(array2[5], out talentTemplate.value);
+			// Cells 5 and 6 fall back to 0 when they cannot be parsed. value takes a period as the
+			// decimal mark whatever the culture.
+			float.TryParse(array2[5], NumberStyles.Float, CultureInfo.InvariantCulture, out talentTemplate.value);
 			int.TryParse(array2[6], out talentTemplate.Cost);
 			msData.Add(talentTemplate.key, talentTemplate);
 		}

@@ -10,12 +10,18 @@ public class BulletTests : Prefabs
     public void AKnifeSticksInWoodAndGlancesOffMetal(bool metal)
     {
         ActionBoard ab = Put<ActionBoard>(metal ? Metal : Wood, 5, 1);
+        // Just behind the board, in the same sweep as the board's hit.
+        Balloon behind = Hang(5.38f, 1, ab);
+        behind.SetIsActive();
         Hero(1).Attack();
         Step(0.5f);
         Bullet01 knife = Knives<Bullet01>()[0];
         Assert.False(knife.IsFly);
         Assert.Equal(!metal, knife.transform.parent == ab.transform);
+        // Stuck, the board alone moves it.
+        Assert.Equal(!metal, knife.mRigidbody.isKinematic);
         Assert.Equal(metal, knife.mRigidbody.velocity.x < 0);
+        Assert.False(behind.mIsExplode);
     }
 
     [Theory]
@@ -25,11 +31,12 @@ public class BulletTests : Prefabs
     public void ASplittingKnifeDividesOnABalloonByLevel(int level, int parts)
     {
         CharacterManager.Instance.SetLevel(3, level);
-        ActionBoard ab = Put<ActionBoard>(Wood, 10, -5);
-        Balloon hit = Hang(3, 1, ab), other = Hang(10, -3, ab);
+        ActionBoard ab = Put<ActionBoard>(Wood, 10, -5), wall = Put<ActionBoard>(Wood, 8, 1);
+        // Its hit spent, the knife sticks in the wall and the balloon behind it is in the same sweep.
+        Balloon hit = Hang(3, 1, ab), other = Hang(10, -3, ab), behind = Hang(8.38f, 1, ab);
         hit.SetIsActive();
         Hero(3).Attack();
-        Step(0.2f);
+        Step(0.5f);
         Assert.True(hit.mIsExplode);
         Assert.False(other.mIsExplode);
         Assert.Equal(1 + parts, Knives<Bullet02>().Length);
@@ -53,10 +60,12 @@ public class BulletTests : Prefabs
     [InlineData(1, false, false)]
     [InlineData(3, false, true)]
     [InlineData(5, true, true)]
-    public void ASpearBreaksAMetalBoardAndFliesOnPastItsStrength(int level, bool fliesOn, bool breaks)
+    public void ASpearBreaksAMetalBoardWithItsBalloonsAndFliesOnPastItsStrength(int level, bool fliesOn, bool breaks)
     {
         CharacterManager.Instance.SetLevel(4, level);
         ShowBoard sb = Show("SB0002", 5, 1);
+        Balloon balloon = Hang(5, 3.5f, null);
+        balloon.mShowBoard = sb;
         Hero(4).Attack();
         Step(0.5f);
         Bullet04 spear = Knives<Bullet04>()[0];
@@ -64,6 +73,20 @@ public class BulletTests : Prefabs
         Assert.Equal(fliesOn, spear.transform.position.x > 10);
         Assert.Equal(!fliesOn, spear.transform.parent == sb.transform);
         Assert.Equal(breaks, !Trunk(sb).activeSelf);
+        Assert.Equal(breaks, balloon.mIsExplode);
+    }
+
+    [Fact]
+    public void ASpearBreaksAMetalBoardOfTheLevelWithItsBalloons()
+    {
+        Scene();
+        CharacterManager.Instance.SetLevel(4, 3);
+        ActionBoard ab = Put<ActionBoard>(Metal, 5, 1);
+        Balloon balloon = Hang(5, 3.5f, ab);
+        Hero(4).Attack();
+        Step(0.5f);
+        Assert.True(balloon.mIsExplode);
+        Assert.False(Trunk(ab).activeSelf);
     }
 
     [Theory]

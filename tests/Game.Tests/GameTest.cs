@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -18,6 +19,7 @@ public abstract class GameTest : IDisposable
     protected GameTest()
     {
         EngineLoop.Reset();
+        CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
         YHApplicationAndroidImp.TestPurchaseSucceeds = false;
         ConfigManager.onLanguageConvert = null;
         ConfigManager.Reset();

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -59,12 +60,17 @@ public class TablesTests : GameTest
         }
     }
 
-    [Fact]
-    public void RowsGiveTypedCells()
+    [Theory]
+    [InlineData("")]
+    // A comma as the decimal mark must not change how the tables' fractions read.
+    [InlineData("de-DE")]
+    public void RowsGiveTypedCells(string culture)
     {
+        CultureInfo.CurrentCulture = new CultureInfo(culture);
+        ConfigManager.Reset();
         CharacterTemplate c = CharacterTemplate.Tem("C0006");
         Assert.Equal((6, 6, 3), (c.Index, c.Type, c.Rare));
-        Assert.Equal(("B0006", 1), (c.Bullet.key, c.ShowBoard.Type));
+        Assert.Equal(("B0006", 1, 0.3f), (c.Bullet.key, c.ShowBoard.Type, c.ShowBoard.BulletDelay));
         TalentTemplate t = TalentTemplate.Tem("T2_02");
         Assert.Equal((0.1f, 200), (t.value, t.Cost));
         LevelTemplate l = LevelTemplate.Tem("Lv002");
