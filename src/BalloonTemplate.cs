@@ -33,20 +33,20 @@ public class BalloonTemplate
 		sInitialized = true;
 		ConfigManager.Initialize();
 		msData.Clear();
-		string[] array = sCSV.Split(new string[1]
+		string[] rows = sCSV.Split(new string[1]
 		{
 			"%-%\n"
 		}, StringSplitOptions.None);
-		foreach (string text in array)
+		foreach (string row in rows)
 		{
-			string[] array2 = text.Split(new string[1]
+			string[] cells = row.Split(new string[1]
 			{
 				"%^%"
 			}, StringSplitOptions.None);
 			BalloonTemplate balloonTemplate = new BalloonTemplate();
-			balloonTemplate.key = array2[0];
-			balloonTemplate.ExplodeEffect = array2[1];
-			balloonTemplate.ExplodeSound = array2[2];
+			balloonTemplate.key = cells[0];
+			balloonTemplate.ExplodeEffect = cells[1];
+			balloonTemplate.ExplodeSound = cells[2];
 			msData.Add(balloonTemplate.key, balloonTemplate);
 		}
 	}
@@ -54,15 +54,15 @@ public class BalloonTemplate
 	public static BalloonTemplate Tem(params object[] keys)
 	{
 		Serialize();
-		string text = keys[0].ToString();
+		string key = keys[0].ToString();
 		if (keys.Length > 1)
 		{
 			for (int i = 1; i < keys.Length; i++)
 			{
-				text = text + ":" + keys[i].ToString();
+				key = key + ":" + keys[i].ToString();
 			}
 		}
-		if (msData.TryGetValue(text.ToString(), out var value))
+		if (msData.TryGetValue(key, out var value))
 		{
 			return value;
 		}

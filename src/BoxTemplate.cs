@@ -37,21 +37,21 @@ public class BoxTemplate
 		msData.Clear();
 		// Rows end in "%-%\n" and cells are split on "%^%". A row with fewer than four cells
 		// throws IndexOutOfRangeException, including an empty row after a final separator.
-		string[] array = sCSV.Split(new string[1]
+		string[] rows = sCSV.Split(new string[1]
 		{
 			"%-%\n"
 		}, StringSplitOptions.None);
-		foreach (string text in array)
+		foreach (string row in rows)
 		{
-			string[] array2 = text.Split(new string[1]
+			string[] cells = row.Split(new string[1]
 			{
 				"%^%"
 			}, StringSplitOptions.None);
 			BoxTemplate boxTemplate = new BoxTemplate();
-			boxTemplate.key = array2[0];
-			boxTemplate.Types = array2[1];
-			boxTemplate.Counts = array2[2];
-			boxTemplate.Importance = array2[3];
+			boxTemplate.key = cells[0];
+			boxTemplate.Types = cells[1];
+			boxTemplate.Counts = cells[2];
+			boxTemplate.Importance = cells[3];
 			// A repeated key throws ArgumentException, and the rows read before it stay in the
 			// table.
 			msData.Add(boxTemplate.key, boxTemplate);
@@ -61,15 +61,15 @@ public class BoxTemplate
 	public static List<BoxTemplate> Lis(params object[] keys)
 	{
 		Serialize();
-		string text = "";
-		foreach (object obj in keys)
+		string prefix = "";
+		foreach (object key in keys)
 		{
-			text = text + obj.ToString() + ":";
+			prefix = prefix + key.ToString() + ":";
 		}
 		List<BoxTemplate> list = new List<BoxTemplate>();
 		foreach (KeyValuePair<string, BoxTemplate> item in msData)
 		{
-			if ((item.Key.ToString() + ":").StartsWith(text))
+			if ((item.Key + ":").StartsWith(prefix))
 			{
 				list.Add(item.Value);
 			}
@@ -86,15 +86,15 @@ public class BoxTemplate
 	public static BoxTemplate Tem(params object[] keys)
 	{
 		Serialize();
-		string text = keys[0].ToString();
+		string key = keys[0].ToString();
 		if (keys.Length > 1)
 		{
 			for (int i = 1; i < keys.Length; i++)
 			{
-				text = text + ":" + keys[i].ToString();
+				key = key + ":" + keys[i].ToString();
 			}
 		}
-		if (msData.TryGetValue(text.ToString(), out var value))
+		if (msData.TryGetValue(key, out var value))
 		{
 			return value;
 		}

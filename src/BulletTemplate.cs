@@ -54,33 +54,33 @@ public class BulletTemplate
 		sInitialized = true;
 		ConfigManager.Initialize();
 		msData.Clear();
-		string[] array = sCSV.Split(new string[1]
+		string[] rows = sCSV.Split(new string[1]
 		{
 			"%-%\n"
 		}, StringSplitOptions.None);
-		foreach (string text in array)
+		foreach (string row in rows)
 		{
-			string[] array2 = text.Split(new string[1]
+			string[] cells = row.Split(new string[1]
 			{
 				"%^%"
 			}, StringSplitOptions.None);
 			BulletTemplate bulletTemplate = new BulletTemplate();
-			bulletTemplate.key = array2[0];
+			bulletTemplate.key = cells[0];
 			// A cell that fails int.TryParse sets the field to 0 and does not throw, so a mistyped
 			// cell shows up as type 0.
-			int.TryParse(array2[1], out bulletTemplate.Type);
-			bulletTemplate.PrefabsName = array2[2];
+			int.TryParse(cells[1], out bulletTemplate.Type);
+			bulletTemplate.PrefabsName = cells[2];
 			// Read with a period as the decimal mark whatever the culture. A failed parse leaves 0.
-			float.TryParse(array2[3], NumberStyles.Float, CultureInfo.InvariantCulture, out bulletTemplate.Radius);
-			bulletTemplate.ItemTrunk = array2[4];
-			bulletTemplate.Icon = array2[5];
-			bulletTemplate.Trail = array2[6];
-			int.TryParse(array2[7], out bulletTemplate.TrailType);
-			bulletTemplate.fireSound = array2[8];
-			bulletTemplate.hitSound = array2[9];
-			bulletTemplate.hitEffect = array2[10];
-			bulletTemplate.reflectSound = array2[11];
-			bulletTemplate.reflectEffect = array2[12];
+			float.TryParse(cells[3], NumberStyles.Float, CultureInfo.InvariantCulture, out bulletTemplate.Radius);
+			bulletTemplate.ItemTrunk = cells[4];
+			bulletTemplate.Icon = cells[5];
+			bulletTemplate.Trail = cells[6];
+			int.TryParse(cells[7], out bulletTemplate.TrailType);
+			bulletTemplate.fireSound = cells[8];
+			bulletTemplate.hitSound = cells[9];
+			bulletTemplate.hitEffect = cells[10];
+			bulletTemplate.reflectSound = cells[11];
+			bulletTemplate.reflectEffect = cells[12];
 			msData.Add(bulletTemplate.key, bulletTemplate);
 		}
 	}
@@ -92,15 +92,15 @@ public class BulletTemplate
 	public static List<BulletTemplate> Lis(params object[] keys)
 	{
 		Serialize();
-		string text = "";
-		foreach (object obj in keys)
+		string prefix = "";
+		foreach (object key in keys)
 		{
-			text = text + obj.ToString() + ":";
+			prefix = prefix + key.ToString() + ":";
 		}
 		List<BulletTemplate> list = new List<BulletTemplate>();
 		foreach (KeyValuePair<string, BulletTemplate> item in msData)
 		{
-			if ((item.Key.ToString() + ":").StartsWith(text))
+			if ((item.Key + ":").StartsWith(prefix))
 			{
 				list.Add(item.Value);
 			}
@@ -117,15 +117,15 @@ public class BulletTemplate
 	public static BulletTemplate Tem(params object[] keys)
 	{
 		Serialize();
-		string text = keys[0].ToString();
+		string key = keys[0].ToString();
 		if (keys.Length > 1)
 		{
 			for (int i = 1; i < keys.Length; i++)
 			{
-				text = text + ":" + keys[i].ToString();
+				key = key + ":" + keys[i].ToString();
 			}
 		}
-		if (msData.TryGetValue(text.ToString(), out var value))
+		if (msData.TryGetValue(key, out var value))
 		{
 			return value;
 		}

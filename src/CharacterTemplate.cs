@@ -70,29 +70,29 @@ public class CharacterTemplate
 		sInitialized = true;
 		ConfigManager.Initialize();
 		msData.Clear();
-		string[] array = sCSV.Split(new string[1]
+		string[] rows = sCSV.Split(new string[1]
 		{
 			"%-%\n"
 		}, StringSplitOptions.None);
-		foreach (string text in array)
+		foreach (string row in rows)
 		{
-			string[] array2 = text.Split(new string[1]
+			string[] cells = row.Split(new string[1]
 			{
 				"%^%"
 			}, StringSplitOptions.None);
 			CharacterTemplate characterTemplate = new CharacterTemplate();
-			characterTemplate.key = array2[0];
-			int.TryParse(array2[1], out characterTemplate.Index);
-			characterTemplate.Nickname = array2[2];
-			characterTemplate.Intros = array2[3];
+			characterTemplate.key = cells[0];
+			int.TryParse(cells[1], out characterTemplate.Index);
+			characterTemplate.Nickname = cells[2];
+			characterTemplate.Intros = cells[3];
 			// Ids are comma-separated and empty pieces are skipped, so "a,,b" gives two entries
 			// and "a," gives one. An id missing from the chat table adds a null entry.
-			string[] array3 = array2[4].Split(',');
-			foreach (string text2 in array3)
+			string[] ids = cells[4].Split(',');
+			foreach (string id in ids)
 			{
-				if (text2 != "")
+				if (id != "")
 				{
-					characterTemplate.ChatList.Add(ChatTemplate.Tem(text2));
+					characterTemplate.ChatList.Add(ChatTemplate.Tem(id));
 				}
 			}
 			// Chat is the first listed entry and stays null when the cell is empty.
@@ -100,36 +100,36 @@ public class CharacterTemplate
 			{
 				characterTemplate.Chat = characterTemplate.ChatList[0];
 			}
-			characterTemplate.Icon = array2[5];
-			int.TryParse(array2[6], out characterTemplate.Type);
-			int.TryParse(array2[7], out characterTemplate.Rare);
-			characterTemplate.Fragment = array2[8];
-			characterTemplate.Ability = array2[9];
-			characterTemplate.RecoverCost = array2[10];
-			characterTemplate.PrefabsName = array2[11];
-			characterTemplate.TrunkName = array2[12];
-			characterTemplate.Broken = array2[13];
+			characterTemplate.Icon = cells[5];
+			int.TryParse(cells[6], out characterTemplate.Type);
+			int.TryParse(cells[7], out characterTemplate.Rare);
+			characterTemplate.Fragment = cells[8];
+			characterTemplate.Ability = cells[9];
+			characterTemplate.RecoverCost = cells[10];
+			characterTemplate.PrefabsName = cells[11];
+			characterTemplate.TrunkName = cells[12];
+			characterTemplate.Broken = cells[13];
 			// Bullet ids in cell 14 follow the same rule. Bullet is the first entry, or null.
-			array3 = array2[14].Split(',');
-			foreach (string text3 in array3)
+			ids = cells[14].Split(',');
+			foreach (string id in ids)
 			{
-				if (text3 != "")
+				if (id != "")
 				{
-					characterTemplate.BulletList.Add(BulletTemplate.Tem(text3));
+					characterTemplate.BulletList.Add(BulletTemplate.Tem(id));
 				}
 			}
 			if (characterTemplate.BulletList.Count > 0)
 			{
 				characterTemplate.Bullet = characterTemplate.BulletList[0];
 			}
-			characterTemplate.JumpEffect = array2[15];
-			characterTemplate.GotItemEffect = array2[16];
-			array3 = array2[17].Split(',');
-			foreach (string text4 in array3)
+			characterTemplate.JumpEffect = cells[15];
+			characterTemplate.GotItemEffect = cells[16];
+			ids = cells[17].Split(',');
+			foreach (string id in ids)
 			{
-				if (text4 != "")
+				if (id != "")
 				{
-					characterTemplate.ShowBoardList.Add(ShowBoardTemplate.Tem(text4));
+					characterTemplate.ShowBoardList.Add(ShowBoardTemplate.Tem(id));
 				}
 			}
 			if (characterTemplate.ShowBoardList.Count > 0)
@@ -144,15 +144,15 @@ public class CharacterTemplate
 	public static List<CharacterTemplate> Lis(params object[] keys)
 	{
 		Serialize();
-		string text = "";
-		foreach (object obj in keys)
+		string prefix = "";
+		foreach (object key in keys)
 		{
-			text = text + obj.ToString() + ":";
+			prefix = prefix + key.ToString() + ":";
 		}
 		List<CharacterTemplate> list = new List<CharacterTemplate>();
 		foreach (KeyValuePair<string, CharacterTemplate> item in msData)
 		{
-			if ((item.Key.ToString() + ":").StartsWith(text))
+			if ((item.Key + ":").StartsWith(prefix))
 			{
 				list.Add(item.Value);
 			}
@@ -173,15 +173,15 @@ public class CharacterTemplate
 	public static CharacterTemplate Tem(params object[] keys)
 	{
 		Serialize();
-		string text = keys[0].ToString();
+		string key = keys[0].ToString();
 		if (keys.Length > 1)
 		{
 			for (int i = 1; i < keys.Length; i++)
 			{
-				text = text + ":" + keys[i].ToString();
+				key = key + ":" + keys[i].ToString();
 			}
 		}
-		if (msData.TryGetValue(text.ToString(), out var value))
+		if (msData.TryGetValue(key, out var value))
 		{
 			return value;
 		}

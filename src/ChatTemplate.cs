@@ -37,21 +37,21 @@ public class ChatTemplate
 		msData.Clear();
 		// Each row needs at least four "%^%"-separated cells. Empty table text still yields one
 		// empty row, which throws IndexOutOfRangeException.
-		string[] array = sCSV.Split(new string[1]
+		string[] rows = sCSV.Split(new string[1]
 		{
 			"%-%\n"
 		}, StringSplitOptions.None);
-		foreach (string text in array)
+		foreach (string row in rows)
 		{
-			string[] array2 = text.Split(new string[1]
+			string[] cells = row.Split(new string[1]
 			{
 				"%^%"
 			}, StringSplitOptions.None);
 			ChatTemplate chatTemplate = new ChatTemplate();
-			chatTemplate.key = array2[0];
-			chatTemplate.InChat = array2[1];
-			chatTemplate.ReduceChat = array2[2];
-			chatTemplate.ChangeChar = array2[3];
+			chatTemplate.key = cells[0];
+			chatTemplate.InChat = cells[1];
+			chatTemplate.ReduceChat = cells[2];
+			chatTemplate.ChangeChar = cells[3];
 			msData.Add(chatTemplate.key, chatTemplate);
 		}
 	}
@@ -59,15 +59,15 @@ public class ChatTemplate
 	public static List<ChatTemplate> Lis(params object[] keys)
 	{
 		Serialize();
-		string text = "";
-		foreach (object obj in keys)
+		string prefix = "";
+		foreach (object key in keys)
 		{
-			text = text + obj.ToString() + ":";
+			prefix = prefix + key.ToString() + ":";
 		}
 		List<ChatTemplate> list = new List<ChatTemplate>();
 		foreach (KeyValuePair<string, ChatTemplate> item in msData)
 		{
-			if ((item.Key.ToString() + ":").StartsWith(text))
+			if ((item.Key + ":").StartsWith(prefix))
 			{
 				list.Add(item.Value);
 			}
@@ -88,15 +88,15 @@ public class ChatTemplate
 	public static ChatTemplate Tem(params object[] keys)
 	{
 		Serialize();
-		string text = keys[0].ToString();
+		string key = keys[0].ToString();
 		if (keys.Length > 1)
 		{
 			for (int i = 1; i < keys.Length; i++)
 			{
-				text = text + ":" + keys[i].ToString();
+				key = key + ":" + keys[i].ToString();
 			}
 		}
-		if (msData.TryGetValue(text.ToString(), out var value))
+		if (msData.TryGetValue(key, out var value))
 		{
 			return value;
 		}

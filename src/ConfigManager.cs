@@ -38,12 +38,12 @@ public class ConfigManager
 			// This only loads text and clears each table's flag. Rows are parsed on each table's
 			// next lookup.
 			sInitialized = true;
-			string text = Application.systemLanguage.ToString().ToLower();
+			string language = Application.systemLanguage.ToString().ToLower();
 			// chinesesimplified and chinesetraditional both become "chinese".
-			text = ((!text.Contains("chinese")) ? text : "chinese");
+			language = ((!language.Contains("chinese")) ? language : "chinese");
 			if (onLanguageConvert != null)
 			{
-				text = onLanguageConvert(text);
+				language = onLanguageConvert(language);
 			}
 			BalloonTemplate.SetSerializeCsv(GetConfigText("BalloonTemplate"));
 			BoxTemplate.SetSerializeCsv(GetConfigText("BoxTemplate"));
@@ -55,7 +55,7 @@ public class ConfigManager
 			MessageTemplate.SetSerializeCsv(GetConfigText("MessageTemplate"));
 			ShowBoardTemplate.SetSerializeCsv(GetConfigText("ShowBoardTemplate"));
 			SoundTemplate.SetSerializeCsv(GetConfigText("SoundTemplate"));
-			if (text == "chinese")
+			if (language == "chinese")
 			{
 				StringTemplate.SetSerializeCsv(GetConfigText("StringTemplate_Chinese"));
 			}

@@ -32,19 +32,19 @@ public class GlobalTemplate
 		sInitialized = true;
 		ConfigManager.Initialize();
 		msData.Clear();
-		string[] array = sCSV.Split(new string[1]
+		string[] rows = sCSV.Split(new string[1]
 		{
 			"%-%\n"
 		}, StringSplitOptions.None);
-		foreach (string text in array)
+		foreach (string row in rows)
 		{
-			string[] array2 = text.Split(new string[1]
+			string[] cells = row.Split(new string[1]
 			{
 				"%^%"
 			}, StringSplitOptions.None);
 			GlobalTemplate globalTemplate = new GlobalTemplate();
-			globalTemplate.key = array2[0];
-			float.TryParse(array2[1], NumberStyles.Float, CultureInfo.InvariantCulture, out globalTemplate.value);
+			globalTemplate.key = cells[0];
+			float.TryParse(cells[1], NumberStyles.Float, CultureInfo.InvariantCulture, out globalTemplate.value);
 			msData.Add(globalTemplate.key, globalTemplate);
 		}
 	}
@@ -52,15 +52,15 @@ public class GlobalTemplate
 	public static GlobalTemplate Tem(params object[] keys)
 	{
 		Serialize();
-		string text = keys[0].ToString();
+		string key = keys[0].ToString();
 		if (keys.Length > 1)
 		{
 			for (int i = 1; i < keys.Length; i++)
 			{
-				text = text + ":" + keys[i].ToString();
+				key = key + ":" + keys[i].ToString();
 			}
 		}
-		if (msData.TryGetValue(text.ToString(), out var value))
+		if (msData.TryGetValue(key, out var value))
 		{
 			return value;
 		}

@@ -41,24 +41,24 @@ public class LevelTemplate
 		msData.Clear();
 		// Each row needs six cells. Extra cells are ignored, and missing ones throw
 		// IndexOutOfRangeException.
-		string[] array = sCSV.Split(new string[1]
+		string[] rows = sCSV.Split(new string[1]
 		{
 			"%-%\n"
 		}, StringSplitOptions.None);
-		foreach (string text in array)
+		foreach (string row in rows)
 		{
-			string[] array2 = text.Split(new string[1]
+			string[] cells = row.Split(new string[1]
 			{
 				"%^%"
 			}, StringSplitOptions.None);
 			LevelTemplate levelTemplate = new LevelTemplate();
-			levelTemplate.key = array2[0];
-			levelTemplate.JsonName = array2[1];
+			levelTemplate.key = cells[0];
+			levelTemplate.JsonName = cells[1];
 			// A non-numeric count or theme leaves 0 rather than raising an error.
-			int.TryParse(array2[2], out levelTemplate.KnifeCount);
-			levelTemplate.SkyBox = array2[3];
-			levelTemplate.BeginChat = array2[4];
-			int.TryParse(array2[5], out levelTemplate.Theme);
+			int.TryParse(cells[2], out levelTemplate.KnifeCount);
+			levelTemplate.SkyBox = cells[3];
+			levelTemplate.BeginChat = cells[4];
+			int.TryParse(cells[5], out levelTemplate.Theme);
 			msData.Add(levelTemplate.key, levelTemplate);
 		}
 	}
@@ -70,15 +70,15 @@ public class LevelTemplate
 	public static List<LevelTemplate> Lis(params object[] keys)
 	{
 		Serialize();
-		string text = "";
-		foreach (object obj in keys)
+		string prefix = "";
+		foreach (object key in keys)
 		{
-			text = text + obj.ToString() + ":";
+			prefix = prefix + key.ToString() + ":";
 		}
 		List<LevelTemplate> list = new List<LevelTemplate>();
 		foreach (KeyValuePair<string, LevelTemplate> item in msData)
 		{
-			if ((item.Key.ToString() + ":").StartsWith(text))
+			if ((item.Key + ":").StartsWith(prefix))
 			{
 				list.Add(item.Value);
 			}
@@ -95,15 +95,15 @@ public class LevelTemplate
 	public static LevelTemplate Tem(params object[] keys)
 	{
 		Serialize();
-		string text = keys[0].ToString();
+		string key = keys[0].ToString();
 		if (keys.Length > 1)
 		{
 			for (int i = 1; i < keys.Length; i++)
 			{
-				text = text + ":" + keys[i].ToString();
+				key = key + ":" + keys[i].ToString();
 			}
 		}
-		if (msData.TryGetValue(text.ToString(), out var value))
+		if (msData.TryGetValue(key, out var value))
 		{
 			return value;
 		}

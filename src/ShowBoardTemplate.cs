@@ -42,25 +42,25 @@ public class ShowBoardTemplate
 		// split means sCSV is filled before parsing.
 		ConfigManager.Initialize();
 		msData.Clear();
-		string[] array = sCSV.Split(new string[1]
+		string[] rows = sCSV.Split(new string[1]
 		{
 			"%-%\n"
 		}, StringSplitOptions.None);
-		foreach (string text in array)
+		foreach (string row in rows)
 		{
-			string[] array2 = text.Split(new string[1]
+			string[] cells = row.Split(new string[1]
 			{
 				"%^%"
 			}, StringSplitOptions.None);
 			ShowBoardTemplate showBoardTemplate = new ShowBoardTemplate();
-			showBoardTemplate.key = array2[0];
-			int.TryParse(array2[1], out showBoardTemplate.Type);
+			showBoardTemplate.key = cells[0];
+			int.TryParse(cells[1], out showBoardTemplate.Type);
 			// ShowInterval and BulletDelay take a period as the decimal mark whatever the culture,
 			// and a failed parse leaves 0.
-			float.TryParse(array2[2], NumberStyles.Float, CultureInfo.InvariantCulture, out showBoardTemplate.ShowInterval);
-			float.TryParse(array2[3], NumberStyles.Float, CultureInfo.InvariantCulture, out showBoardTemplate.BulletDelay);
-			showBoardTemplate.PrefabsName = array2[4];
-			showBoardTemplate.BodyName = array2[5];
+			float.TryParse(cells[2], NumberStyles.Float, CultureInfo.InvariantCulture, out showBoardTemplate.ShowInterval);
+			float.TryParse(cells[3], NumberStyles.Float, CultureInfo.InvariantCulture, out showBoardTemplate.BulletDelay);
+			showBoardTemplate.PrefabsName = cells[4];
+			showBoardTemplate.BodyName = cells[5];
 			msData.Add(showBoardTemplate.key, showBoardTemplate);
 		}
 	}
@@ -68,15 +68,15 @@ public class ShowBoardTemplate
 	public static List<ShowBoardTemplate> Lis(params object[] keys)
 	{
 		Serialize();
-		string text = "";
-		foreach (object obj in keys)
+		string prefix = "";
+		foreach (object key in keys)
 		{
-			text = text + obj.ToString() + ":";
+			prefix = prefix + key.ToString() + ":";
 		}
 		List<ShowBoardTemplate> list = new List<ShowBoardTemplate>();
 		foreach (KeyValuePair<string, ShowBoardTemplate> item in msData)
 		{
-			if ((item.Key.ToString() + ":").StartsWith(text))
+			if ((item.Key + ":").StartsWith(prefix))
 			{
 				list.Add(item.Value);
 			}
@@ -97,15 +97,15 @@ public class ShowBoardTemplate
 	public static ShowBoardTemplate Tem(params object[] keys)
 	{
 		Serialize();
-		string text = keys[0].ToString();
+		string key = keys[0].ToString();
 		if (keys.Length > 1)
 		{
 			for (int i = 1; i < keys.Length; i++)
 			{
-				text = text + ":" + keys[i].ToString();
+				key = key + ":" + keys[i].ToString();
 			}
 		}
-		if (msData.TryGetValue(text.ToString(), out var value))
+		if (msData.TryGetValue(key, out var value))
 		{
 			return value;
 		}

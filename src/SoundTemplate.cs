@@ -34,20 +34,20 @@ public class SoundTemplate
 		sInitialized = true;
 		ConfigManager.Initialize();
 		msData.Clear();
-		string[] array = sCSV.Split(new string[1]
+		string[] rows = sCSV.Split(new string[1]
 		{
 			"%-%\n"
 		}, StringSplitOptions.None);
-		foreach (string text in array)
+		foreach (string row in rows)
 		{
-			string[] array2 = text.Split(new string[1]
+			string[] cells = row.Split(new string[1]
 			{
 				"%^%"
 			}, StringSplitOptions.None);
 			SoundTemplate soundTemplate = new SoundTemplate();
-			soundTemplate.key = array2[0];
-			soundTemplate.Clip = array2[1];
-			float.TryParse(array2[2], NumberStyles.Float, CultureInfo.InvariantCulture, out soundTemplate.Volume);
+			soundTemplate.key = cells[0];
+			soundTemplate.Clip = cells[1];
+			float.TryParse(cells[2], NumberStyles.Float, CultureInfo.InvariantCulture, out soundTemplate.Volume);
 			msData.Add(soundTemplate.key, soundTemplate);
 		}
 	}
@@ -55,15 +55,15 @@ public class SoundTemplate
 	public static SoundTemplate Tem(params object[] keys)
 	{
 		Serialize();
-		string text = keys[0].ToString();
+		string key = keys[0].ToString();
 		if (keys.Length > 1)
 		{
 			for (int i = 1; i < keys.Length; i++)
 			{
-				text = text + ":" + keys[i].ToString();
+				key = key + ":" + keys[i].ToString();
 			}
 		}
-		if (msData.TryGetValue(text.ToString(), out var value))
+		if (msData.TryGetValue(key, out var value))
 		{
 			return value;
 		}

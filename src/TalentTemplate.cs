@@ -42,26 +42,26 @@ public class TalentTemplate
 		sInitialized = true;
 		ConfigManager.Initialize();
 		msData.Clear();
-		string[] array = sCSV.Split(new string[1]
+		string[] rows = sCSV.Split(new string[1]
 		{
 			"%-%\n"
 		}, StringSplitOptions.None);
-		foreach (string text in array)
+		foreach (string row in rows)
 		{
-			string[] array2 = text.Split(new string[1]
+			string[] cells = row.Split(new string[1]
 			{
 				"%^%"
 			}, StringSplitOptions.None);
 			TalentTemplate talentTemplate = new TalentTemplate();
-			talentTemplate.key = array2[0];
-			talentTemplate.Icon = array2[1];
-			talentTemplate.Name = array2[2];
-			talentTemplate.Intro = array2[3];
-			talentTemplate.ShortIntro = array2[4];
+			talentTemplate.key = cells[0];
+			talentTemplate.Icon = cells[1];
+			talentTemplate.Name = cells[2];
+			talentTemplate.Intro = cells[3];
+			talentTemplate.ShortIntro = cells[4];
 			// Cells 5 and 6 fall back to 0 when they cannot be parsed. value takes a period as the
 			// decimal mark whatever the culture.
-			float.TryParse(array2[5], NumberStyles.Float, CultureInfo.InvariantCulture, out talentTemplate.value);
-			int.TryParse(array2[6], out talentTemplate.Cost);
+			float.TryParse(cells[5], NumberStyles.Float, CultureInfo.InvariantCulture, out talentTemplate.value);
+			int.TryParse(cells[6], out talentTemplate.Cost);
 			msData.Add(talentTemplate.key, talentTemplate);
 		}
 	}
@@ -72,15 +72,15 @@ public class TalentTemplate
 	public static List<TalentTemplate> Lis(params object[] keys)
 	{
 		Serialize();
-		string text = "";
-		foreach (object obj in keys)
+		string prefix = "";
+		foreach (object key in keys)
 		{
-			text = text + obj.ToString() + ":";
+			prefix = prefix + key.ToString() + ":";
 		}
 		List<TalentTemplate> list = new List<TalentTemplate>();
 		foreach (KeyValuePair<string, TalentTemplate> item in msData)
 		{
-			if ((item.Key.ToString() + ":").StartsWith(text))
+			if ((item.Key + ":").StartsWith(prefix))
 			{
 				list.Add(item.Value);
 			}
@@ -101,15 +101,15 @@ public class TalentTemplate
 	public static TalentTemplate Tem(params object[] keys)
 	{
 		Serialize();
-		string text = keys[0].ToString();
+		string key = keys[0].ToString();
 		if (keys.Length > 1)
 		{
 			for (int i = 1; i < keys.Length; i++)
 			{
-				text = text + ":" + keys[i].ToString();
+				key = key + ":" + keys[i].ToString();
 			}
 		}
-		if (msData.TryGetValue(text.ToString(), out var value))
+		if (msData.TryGetValue(key, out var value))
 		{
 			return value;
 		}

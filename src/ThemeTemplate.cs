@@ -35,21 +35,21 @@ public class ThemeTemplate
 		sInitialized = true;
 		ConfigManager.Initialize();
 		msData.Clear();
-		string[] array = sCSV.Split(new string[1]
+		string[] rows = sCSV.Split(new string[1]
 		{
 			"%-%\n"
 		}, StringSplitOptions.None);
-		foreach (string text in array)
+		foreach (string row in rows)
 		{
-			string[] array2 = text.Split(new string[1]
+			string[] cells = row.Split(new string[1]
 			{
 				"%^%"
 			}, StringSplitOptions.None);
 			ThemeTemplate themeTemplate = new ThemeTemplate();
-			themeTemplate.key = array2[0];
-			themeTemplate.ActionBoardFragments = array2[1];
-			themeTemplate.BalloonTrunk = array2[2];
-			themeTemplate.JumpBoardTrunk = array2[3];
+			themeTemplate.key = cells[0];
+			themeTemplate.ActionBoardFragments = cells[1];
+			themeTemplate.BalloonTrunk = cells[2];
+			themeTemplate.JumpBoardTrunk = cells[3];
 			msData.Add(themeTemplate.key, themeTemplate);
 		}
 	}
@@ -57,15 +57,15 @@ public class ThemeTemplate
 	public static ThemeTemplate Tem(params object[] keys)
 	{
 		Serialize();
-		string text = keys[0].ToString();
+		string key = keys[0].ToString();
 		if (keys.Length > 1)
 		{
 			for (int i = 1; i < keys.Length; i++)
 			{
-				text = text + ":" + keys[i].ToString();
+				key = key + ":" + keys[i].ToString();
 			}
 		}
-		if (msData.TryGetValue(text.ToString(), out var value))
+		if (msData.TryGetValue(key, out var value))
 		{
 			return value;
 		}
