@@ -218,8 +218,8 @@ public class ActionBoard : MonoBehaviour
             return;
         }
 
-        Sequence sMove = DOTween.Sequence();
-        sMove.SetId(mRoundRotateActionID).SetLoops(mActionData.mRoundRotateIsLoop ? -1 : 1)
+        Sequence sRotate = DOTween.Sequence();
+        sRotate.SetId(mRoundRotateActionID).SetLoops(mActionData.mRoundRotateIsLoop ? -1 : 1)
             .Append(
             transform.DOLocalRotate(mActionData.mRoundRotateEndAngle, mActionData.mRoundRotateTime, RotateMode.FastBeyond360).
             SetEase(mActionData.mRoundRotateEase)).
@@ -535,12 +535,12 @@ public class ActionBoard : MonoBehaviour
         {
             // Iterates over a copy because ReduceAttachOneBalloon removes each balloon from
             // mAttachBalloons.
-            var v = new List<Balloon>(mAttachBalloons);
-            foreach (Balloon balloon in v)
+            var balloons = new List<Balloon>(mAttachBalloons);
+            foreach (Balloon balloon in balloons)
             {
                 balloon.ReduceAttachedState();
             }
-            v.Clear();
+            balloons.Clear();
         }
         Explode(true);
     }
@@ -572,12 +572,12 @@ public class ActionBoard : MonoBehaviour
                 AttachBullet(b, pos);
 
                 // Popping a balloon removes it from mAttachBalloons, so a copy is iterated.
-                var v = new List<Balloon>(mAttachBalloons);
-                foreach (Balloon balloon in v)
+                var balloons = new List<Balloon>(mAttachBalloons);
+                foreach (Balloon balloon in balloons)
                 {
                     balloon.ReduceAttachedState();
                 }
-                v.Clear();
+                balloons.Clear();
             }
         }
         else if (mType == AType.metal)

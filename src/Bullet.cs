@@ -111,36 +111,33 @@ public class Bullet : MonoBehaviour
         // IsFly is set first because the subclass FixedUpdate casts only while it is true.
         IsFly = true;
         InitComponents();
-        float force = TalentManager.Instance.GetBulletFlyAddtionRatio();
         // VelocityChange ignores mass, so dir times the talent ratio becomes the launch velocity
         // directly.
-        mRigidbody.AddForce(dir * force, ForceMode.VelocityChange);
+        mRigidbody.AddForce(dir * TalentManager.Instance.GetBulletFlyAddtionRatio(), ForceMode.VelocityChange);
         AddTrail();
         PlayFireSound();
     }
 
     public void RotateX()
     {
-        Vector3 v3 = new Vector3(UnityEngine.Random.Range(0f, 360f), 0, 0);
-        mTrunk.localEulerAngles = v3;
+        mTrunk.localEulerAngles = new Vector3(UnityEngine.Random.Range(0f, 360f), 0, 0);
     }
 
     public void RotateX(float xAngle)
     {
-        Vector3 v3 = new Vector3(xAngle, 0, 0);
-        mTrunk.localEulerAngles = v3;
+        mTrunk.localEulerAngles = new Vector3(xAngle, 0, 0);
     }
 
-    public virtual void Fallen(Vector3 endPos, float delay, bool hideBullet, System.Action reduceKnifeCallback, System.Action dropCashCb)
+    public virtual void Fallen(Vector3 endPos, float delay, bool keepTrunkVisible, System.Action reduceKnifeCallback, System.Action dropCashCb)
     {
-        DoFallen(endPos, delay, hideBullet, reduceKnifeCallback, dropCashCb);
+        DoFallen(endPos, delay, keepTrunkVisible, reduceKnifeCallback, dropCashCb);
     }
 
     /// <summary>
     /// Scripted drop onto endPos: physics and collisions are turned off so the tween alone moves
     /// the bullet.
     /// </summary>
-    void DoFallen(Vector3 endPos, float delay, bool hideBullet, System.Action reduceKnifeCallback, System.Action dropCashCb)
+    void DoFallen(Vector3 endPos, float delay, bool keepTrunkVisible, System.Action reduceKnifeCallback, System.Action dropCashCb)
     {
         IsFly = false;
         InitComponents();
@@ -163,9 +160,7 @@ public class Bullet : MonoBehaviour
             GameManager.getInstance().ShakeCamera();
             PlayHitEffect(endPos);
             RemoveTrail();
-            // Despite its name, hideBullet true keeps the trunk visible; false hides it once it
-            // lands.
-            if (!hideBullet)
+            if (!keepTrunkVisible)
             {
                 mTrunk.gameObject.SetActive(false);
             }

@@ -13,7 +13,7 @@ public class Bullet01 : Bullet
         Invoke("DelayDestroy", 3f);
     }
 
-    public override void Fallen(Vector3 endPos, float delay, bool hideBullet, System.Action reduceKnifeCallback, System.Action dropCashCb)
+    public override void Fallen(Vector3 endPos, float delay, bool keepTrunkVisible, System.Action reduceKnifeCallback, System.Action dropCashCb)
     {
         base.Fallen(endPos, delay, true, reduceKnifeCallback, dropCashCb);
     }

@@ -12,7 +12,7 @@ public class Bullet02 : Bullet
         Invoke("DelayDestroy", 3f);
     }
 
-    public override void Fallen(Vector3 endPos, float delay, bool hideBullet, System.Action reduceKnifeCallback, System.Action dropCashCb)
+    public override void Fallen(Vector3 endPos, float delay, bool keepTrunkVisible, System.Action reduceKnifeCallback, System.Action dropCashCb)
     {
         base.Fallen(endPos, delay, false, reduceKnifeCallback, dropCashCb);
     }
@@ -102,35 +102,35 @@ public class Bullet02 : Bullet
     /// </summary>
     void DoDivide(Vector3 pos)
     {
-        Vector3 v3 = mOwner.transform.up;
-        Bullet b1 = BulletUtilsHelper.Create(mTemplate, mOwner, mLevel, mOwner.mIsShowScene, pos);
-        b1.transform.rotation = Quaternion.AngleAxis(90f, Vector3.forward);
-        (b1 as Bullet02).SetDivideCount(mDivideCount);
-        b1.Shot(v3 * 30f);
+        Vector3 dir = mOwner.transform.up;
+        Bullet upBullet = BulletUtilsHelper.Create(mTemplate, mOwner, mLevel, mOwner.mIsShowScene, pos);
+        upBullet.transform.rotation = Quaternion.AngleAxis(90f, Vector3.forward);
+        (upBullet as Bullet02).SetDivideCount(mDivideCount);
+        upBullet.Shot(dir * 30f);
         if (mLevel < 3)
         {
             return;
         }
-        v3 *= -1f;
-        Bullet b2 = BulletUtilsHelper.Create(mTemplate, mOwner, mLevel, mOwner.mIsShowScene, pos);
-        b2.transform.rotation = Quaternion.AngleAxis(-90f, Vector3.forward);
-        (b2 as Bullet02).SetDivideCount(mDivideCount);
-        b2.Shot(v3 * 30f);
+        dir *= -1f;
+        Bullet downBullet = BulletUtilsHelper.Create(mTemplate, mOwner, mLevel, mOwner.mIsShowScene, pos);
+        downBullet.transform.rotation = Quaternion.AngleAxis(-90f, Vector3.forward);
+        (downBullet as Bullet02).SetDivideCount(mDivideCount);
+        downBullet.Shot(dir * 30f);
 
         if (mLevel < 5)
         {
             return;
         }
-        v3 = mOwner.transform.forward;
-        Bullet b3 = BulletUtilsHelper.Create(mTemplate, mOwner, mLevel, mOwner.mIsShowScene, pos);
-        b3.transform.rotation = Quaternion.AngleAxis(-90f, Vector3.up);
-        (b3 as Bullet02).SetDivideCount(mDivideCount);
-        b3.Shot(v3 * 30f);
+        dir = mOwner.transform.forward;
+        Bullet forwardBullet = BulletUtilsHelper.Create(mTemplate, mOwner, mLevel, mOwner.mIsShowScene, pos);
+        forwardBullet.transform.rotation = Quaternion.AngleAxis(-90f, Vector3.up);
+        (forwardBullet as Bullet02).SetDivideCount(mDivideCount);
+        forwardBullet.Shot(dir * 30f);
 
-        v3 *= -1f;
-        Bullet b4 = BulletUtilsHelper.Create(mTemplate, mOwner, mLevel, mOwner.mIsShowScene, pos);
-        b4.transform.rotation = Quaternion.AngleAxis(90f, Vector3.up);
-        (b4 as Bullet02).SetDivideCount(mDivideCount);
-        b4.Shot(v3 * 30f);
+        dir *= -1f;
+        Bullet backBullet = BulletUtilsHelper.Create(mTemplate, mOwner, mLevel, mOwner.mIsShowScene, pos);
+        backBullet.transform.rotation = Quaternion.AngleAxis(90f, Vector3.up);
+        (backBullet as Bullet02).SetDivideCount(mDivideCount);
+        backBullet.Shot(dir * 30f);
     }
 }

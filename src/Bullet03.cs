@@ -12,7 +12,7 @@ public class Bullet03 : Bullet
         Invoke("DelayDestroy", 3f);
     }
 
-    public override void Fallen(Vector3 endPos, float delay, bool hideBullet, System.Action reduceKnifeCallback, System.Action dropCashCb)
+    public override void Fallen(Vector3 endPos, float delay, bool keepTrunkVisible, System.Action reduceKnifeCallback, System.Action dropCashCb)
     {
         base.Fallen(endPos, delay, false, reduceKnifeCallback, dropCashCb);
     }

@@ -12,7 +12,7 @@ public class Bullet04 : Bullet
         Invoke("DelayDestroy", 3f);
     }
 
-    public override void Fallen(Vector3 endPos, float delay, bool hideBullet, System.Action reduceKnifeCallback, System.Action dropCashCb)
+    public override void Fallen(Vector3 endPos, float delay, bool keepTrunkVisible, System.Action reduceKnifeCallback, System.Action dropCashCb)
     {
         base.Fallen(endPos, delay, true, reduceKnifeCallback, dropCashCb);
     }
@@ -73,7 +73,7 @@ public class Bullet04 : Bullet
         {
             int level = mOwner.mLevel;
             // Uses the owner's level, not mLevel: 30 below 3, 60 for 3-4, 120 from 5.
-            int time = (level >= 5) ? 120 : ((level >= 3) ? 60 : 30);
+            int attack = (level >= 5) ? 120 : ((level >= 3) ? 60 : 30);
             // mHitOffset is subtracted so the model's hit point, not its pivot, lands on the
             // surface.
             this.transform.position = hit.point + hit.normal * 0.15f * UnityEngine.Random.Range(0.5f, 1f) - mHitOffset;
@@ -82,11 +82,11 @@ public class Bullet04 : Bullet
             {
                 // The board may change IsFly through ref; if it stays true the spear keeps flying
                 // and the 3 s destroy remains armed.
-                ab.AttachBulletOfSpear(this, this.transform.position, time, ref IsFly);
+                ab.AttachBulletOfSpear(this, this.transform.position, attack, ref IsFly);
             }
             else
             {
-                hit.transform.GetComponentInParent<ShowBoard>().AttachBulletOfSpear(this, this.transform.position, time, ref IsFly);
+                hit.transform.GetComponentInParent<ShowBoard>().AttachBulletOfSpear(this, this.transform.position, attack, ref IsFly);
             }
             if (!IsFly)
             {

@@ -12,7 +12,7 @@ public class Bullet05 : Bullet
         Invoke("DelayDestroy", 3f);
     }
 
-    public override void Fallen(Vector3 endPos, float delay, bool hideBullet, System.Action reduceKnifeCallback, System.Action dropCashCb)
+    public override void Fallen(Vector3 endPos, float delay, bool keepTrunkVisible, System.Action reduceKnifeCallback, System.Action dropCashCb)
     {
         base.Fallen(endPos, delay, false, reduceKnifeCallback, dropCashCb);
     }
@@ -73,32 +73,32 @@ public class Bullet05 : Bullet
                 int level = mOwner.mLevel;
                 // Owner level above 5 gives 120, exactly 5 gives 20, 3-4 gives 15, 1-2 gives 10;
                 // below 1 keeps 15.
-                int time = 15;
+                int attack = 15;
                 if (level > 5)
                 {
-                    time = 120;
+                    attack = 120;
                 }
                 else if (level >= 5)
                 {
-                    time = 20;
+                    attack = 20;
                 }
                 else if (level >= 3)
                 {
-                    time = 15;
+                    attack = 15;
                 }
                 else if (level >= 1)
                 {
-                    time = 10;
+                    attack = 10;
                 }
 
                 ActionBoard ab = hit.transform.GetComponentInParent<ActionBoard>();
                 if (ab)
                 {
-                    ab.AddachBulletOfBomb(this, this.transform.position, time);
+                    ab.AddachBulletOfBomb(this, this.transform.position, attack);
                 }
                 else
                 {
-                    hit.transform.GetComponentInParent<ShowBoard>().AddachBulletOfBomb(this, this.transform.position, time);
+                    hit.transform.GetComponentInParent<ShowBoard>().AddachBulletOfBomb(this, this.transform.position, attack);
                 }
                 CancelInvoke("DelayDestroy");
                 gameObject.SetActive(false);

@@ -41,10 +41,10 @@ public class ShowBoard : MonoBehaviour
     
     public static ShowBoard Create(Transform parent, ShowBoardTemplate t)
     {
-        GameObject obj = t.PrefabsName.YHInstantiate(parent);
+        GameObject boardRoot = t.PrefabsName.YHInstantiate(parent);
         // The ShowBoard component sits on the child named by BodyName, not on the prefab root, so
         // the parent holds the whole piece.
-        ShowBoard showBoard = obj.YHFindGameObjectByName(t.BodyName).GetComponent<ShowBoard>();
+        ShowBoard showBoard = boardRoot.YHFindGameObjectByName(t.BodyName).GetComponent<ShowBoard>();
         showBoard.Init(t);
         return showBoard;
     }
@@ -87,22 +87,21 @@ public class ShowBoard : MonoBehaviour
     {
         if (mTemplate.Type == 1)
         {
-            Character06 temp = c as Character06;
-            AddShowBullets(temp);
+            AddShowBullets(c as Character06);
         }
     }
     
     void AddShowBullets(Character06 c)
     {
-        GameObject boss = transform.parent.gameObject.YHFindGameObjectByName("Bullets");
-        GameObject p = null;
+        GameObject bulletsNode = transform.parent.gameObject.YHFindGameObjectByName("Bullets");
+        GameObject slot = null;
         // Picks 5 distinct slots out of pos1..pos10, so the prefab needs all ten.
-        List<int> ps = ZJHelper.GetShuffleInts(10);
+        List<int> slotOrder = ZJHelper.GetShuffleInts(10);
         
         for (int i = 0; i < 5; i++)
         {
-            p = boss.YHFindGameObjectByName("pos" + (ps[i] + 1).ToString());
-            AttachShowBulletToBoard(c.AddShowBullet(), p.transform.position);
+            slot = bulletsNode.YHFindGameObjectByName("pos" + (slotOrder[i] + 1).ToString());
+            AttachShowBulletToBoard(c.AddShowBullet(), slot.transform.position);
         }
         
     }
@@ -123,24 +122,24 @@ public class ShowBoard : MonoBehaviour
         
         mTrunk.gameObject.SetActive(false);
         // Hides any other child whose name contains Trunk, as well as mTrunk itself.
-        foreach (Transform p in transform)
+        foreach (Transform child in transform)
         {
-            if (p.name.Contains("Trunk"))
+            if (child.name.Contains("Trunk"))
             {
-                p.gameObject.SetActive(false);
+                child.gameObject.SetActive(false);
             }
         }
         
-        Vector3 startPoistion = mTrunk.position;
+        Vector3 centrePos = mTrunk.position;
         
-        foreach (Bullet t in mAttachBullets)
+        foreach (Bullet b in mAttachBullets)
         {
-            FlyAttachBullets(t, startPoistion);
+            FlyAttachBullets(b, centrePos);
         }
         
-        foreach (Transform t in mFragments)
+        foreach (Transform fgm in mFragments)
         {
-            FlyFragment(t, startPoistion);
+            FlyFragment(fgm, centrePos);
         }
     }
     
@@ -152,12 +151,12 @@ public class ShowBoard : MonoBehaviour
             return;
         }
         
-        GameObject obj = b.gameObject;
-        obj.layer = LayerMask.NameToLayer("Fragment");
+        GameObject bullet = b.gameObject;
+        bullet.layer = LayerMask.NameToLayer("Fragment");
         
         bool recyclable = b.GetRecyclable();
         
-        Vector3 dir = obj.transform.position - centrePos;
+        Vector3 dir = bullet.transform.position - centrePos;
         
         dir.x *= Random.Range(-3f, 3f);
         dir.y *= Random.Range(0f, 2f);
@@ -165,7 +164,7 @@ public class ShowBoard : MonoBehaviour
         // flat.
         dir.z = Random.Range(-2f, 2f);
         
-        Rigidbody bodyRigidbody = obj.GetComponent<Rigidbody>();
+        Rigidbody bodyRigidbody = bullet.GetComponent<Rigidbody>();
         bodyRigidbody.isKinematic = false;
         bodyRigidbody.useGravity = !recyclable;
         // Recyclable bullets fly without gravity and with less force before being recycled; the
@@ -179,7 +178,7 @@ public class ShowBoard : MonoBehaviour
         }
         else
         {
-            Destroy(obj, 3f);
+            Destroy(bullet, 3f);
         }
     }
     
@@ -319,9 +318,9 @@ public class ShowBoard : MonoBehaviour
             // Works on a copy because ReduceAttachedState can remove the balloon from
             // mAttachBalloons during the loop.
             List<Balloon> balloons = new List<Balloon>(mAttachBalloons);
-            foreach (Balloon p in balloons)
+            foreach (Balloon balloon in balloons)
             {
-                p.ReduceAttachedState();
+                balloon.ReduceAttachedState();
             }
             
             balloons.Clear();
@@ -343,10 +342,10 @@ public class ShowBoard : MonoBehaviour
             {
                 // Wear ratio from 0 to 1, e.g. 60 total and 45 left gives 0.25, so fragments drift
                 // a quarter of their offset apart.
-                float f = (mHPTotal - mHP) * 1f / mHPTotal;
+                float process = (mHPTotal - mHP) * 1f / mHPTotal;
                 for (int i = 0; i < mFragmentsOffset.Count; i++)
                 {
-                    mFragments.GetChild(i).localPosition = mFragmentsPosition[i] + mFragmentsOffset[i] * f;
+                    mFragments.GetChild(i).localPosition = mFragmentsPosition[i] + mFragmentsOffset[i] * process;
                 }
                 
                 AttachBullet(b, pos);
@@ -358,9 +357,9 @@ public class ShowBoard : MonoBehaviour
                 // At zero strength the wood board breaks only through its balloons; with no
                 // balloons attached, nothing else happens here.
                 List<Balloon> balloons = new List<Balloon>(mAttachBalloons);
-                foreach (Balloon p in balloons)
+                foreach (Balloon balloon in balloons)
                 {
-                    p.ReduceAttachedState();
+                    balloon.ReduceAttachedState();
                 }
                 
                 balloons.Clear();
@@ -401,9 +400,9 @@ public class ShowBoard : MonoBehaviour
         // Breaks once no normal balloons are left, even if balloons of other tags remain.
         if (mAttachBalloonCount < 1)
         {
-            foreach (Balloon p in mAttachBalloons)
+            foreach (Balloon balloon in mAttachBalloons)
             {
-                p.Explode(false);
+                balloon.Explode(false);
             }
             
             Explode(false);

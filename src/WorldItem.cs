@@ -26,9 +26,8 @@ public class WorldItem : MonoBehaviour
         // Must be set before the sequence is made, or Got would kill the wrong id.
         mRotateActionID = "rotate" + transform.GetHashCode();
         Replace2ItemGame();
-        Sequence t = DOTween.Sequence();
         // Loops forever: a one-second pause, then one full linear turn.
-        t.SetId(mRotateActionID)
+        DOTween.Sequence().SetId(mRotateActionID)
             .SetLoops(-1, LoopType.Restart)
             .AppendInterval(1f)
             .Append
@@ -44,19 +43,19 @@ public class WorldItem : MonoBehaviour
 
     void Replace2ItemGame()
     {
-        Transform obj = "Entities/WorldItems/ItemKnifeGame".YHInstantiate(transform).transform;
+        Transform itemModel = "Entities/WorldItems/ItemKnifeGame".YHInstantiate(transform).transform;
         // Children are collected first because reparenting during the foreach would change the
         // collection being walked.
-        System.Collections.Generic.List<Transform> temp = new System.Collections.Generic.List<Transform>();
-        foreach (Transform p in obj)
+        System.Collections.Generic.List<Transform> children = new System.Collections.Generic.List<Transform>();
+        foreach (Transform child in itemModel)
         {
-            temp.Add(p);
+            children.Add(child);
         }
-        foreach (Transform node in temp)
+        foreach (Transform node in children)
         {
             node.parent = transform;
         }
-        Destroy(obj.gameObject);
+        Destroy(itemModel.gameObject);
         Destroy(gameObject.YHFindGameObjectByName("Trunk01"));
     }
 
