@@ -88,7 +88,7 @@ public class Character : MonoBehaviour
 
     private int LayerJumpBoard = -1;
 
-    private int LayerWorldItem = -1;
+    private int WorldItemMask = -1;
 
     private bool mIsSlowJump = false;
 
@@ -168,7 +168,7 @@ public class Character : MonoBehaviour
         LayerJumpBoard = LayerMask.NameToLayer("JumpBoard");
         // GetMask returns a bit mask for the sphere cast, unlike LayerJumpBoard which holds a
         // layer number compared against gameObject.layer.
-        LayerWorldItem = LayerMask.GetMask("WorldItem");
+        WorldItemMask = LayerMask.GetMask("WorldItem");
         if (mIsShowScene)
         {
             mAnimator.SetLayerWeight(mAnimator.GetLayerIndex("ShowLayer"), 1);
@@ -269,23 +269,23 @@ public class Character : MonoBehaviour
         }
         // Ratio is scaled to basis points so bands of plus or minus 0.5% around 70%, 50% and 30%
         // pick chat entries 0, 1 and 2; for example 0.7 gives 7000 and entry 0.
-        int r = (int)(GetAbilityRatio() * 10000f);
-        int x = -1;
-        if (r > 6950 && r < 7050)
+        int basisPoints = (int)(GetAbilityRatio() * 10000f);
+        int chatIndex = -1;
+        if (basisPoints > 6950 && basisPoints < 7050)
         {
-            x = 0;
+            chatIndex = 0;
         }
-        else if (r > 4950 && r < 5050)
+        else if (basisPoints > 4950 && basisPoints < 5050)
         {
-            x = 1;
+            chatIndex = 1;
         }
-        else if (r > 2950 && r < 3050)
+        else if (basisPoints > 2950 && basisPoints < 3050)
         {
-            x = 2;
+            chatIndex = 2;
         }
         string[] strings = mTemplate.Chat.ReduceChat.Split(',');
         // ReduceChat must list at least three comma-separated ids, or index 2 is out of range.
-        return x < 0 ? "" : StringTemplate.Tem(strings[x]).text;
+        return chatIndex < 0 ? "" : StringTemplate.Tem(strings[chatIndex]).text;
     }
 
     /// <summary>
@@ -497,10 +497,10 @@ public class Character : MonoBehaviour
         {
             mFlyTime -= Time.deltaTime;
             float range = 1;
-            RaycastHit[] boards = Physics.SphereCastAll(mFirePos.position, range, Vector3.up, 0, LayerWorldItem);
-            foreach (RaycastHit board in boards)
+            RaycastHit[] itemHits = Physics.SphereCastAll(mFirePos.position, range, Vector3.up, 0, WorldItemMask);
+            foreach (RaycastHit itemHit in itemHits)
             {
-                board.transform.GetComponentInParent<WorldItem>().Got(this);
+                itemHit.transform.GetComponentInParent<WorldItem>().Got(this);
             }
         }
     }
@@ -682,13 +682,13 @@ public class Character : MonoBehaviour
     /// <param name="endPos"></param>
     private void DropCash(Vector3 beginPos, Vector3 gotPos, bool isLast)
     {
-        Transform go = YHUtils.Instantiate("Entities/Cash/Cash", mParent).transform;
-        go.position = beginPos;
-        Rigidbody rigidbody = go.GetComponent<Rigidbody>();
+        Transform cash = YHUtils.Instantiate("Entities/Cash/Cash", mParent).transform;
+        cash.position = beginPos;
+        Rigidbody rigidbody = cash.GetComponent<Rigidbody>();
         Vector3 forceVec = new Vector3(Random.Range(-1f, 1f), 1.5f, Random.Range(-1f, 1f));
         rigidbody.AddForce(forceVec * 3, ForceMode.VelocityChange);
         rigidbody.AddTorque(forceVec * 7, ForceMode.VelocityChange);
-        mDropCashs.Add(go);
+        mDropCashs.Add(cash);
         if (isLast)
         {
             // After 1.5 s of scattering, every dropped cash piece is pulled in, and the burst

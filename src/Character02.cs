@@ -33,10 +33,10 @@ public class Character02 : Character
 
     private void AddBullet()
     {
-        float v = 30;
+        float speed = 30;
         Vector3 right = transform.right;
         Bullet bullet = BulletUtilsHelper.Create(mTemplate.Bullet, this, mLevel, mIsShowScene, mFirePos.position);
-        bullet.Shot(transform.right * v);
+        bullet.Shot(transform.right * speed);
         bullet.RotateX();
 
         if (mLevel >= 5)
@@ -45,9 +45,9 @@ public class Character02 : Character
             {
                 Bullet b = BulletUtilsHelper.Create(mTemplate.Bullet, this, mLevel, mIsShowScene, mFirePos.position);
                 b.transform.rotation = Quaternion.AngleAxis(Lv5Angle[l], Vector3.forward);
-                // Dividing by cos of the angle keeps the forward component at v; for 30 degrees
+                // Dividing by cos of the angle keeps the forward component at speed; for 30 degrees
                 // speed is 30 / 0.866, about 34.6.
-                b.Shot(GetRotatedVector(right, Lv5Angle[l]) * v / Mathf.Cos(Mathf.Deg2Rad * Mathf.Abs(Lv5Angle[l])));
+                b.Shot(GetRotatedVector(right, Lv5Angle[l]) * speed / Mathf.Cos(Mathf.Deg2Rad * Mathf.Abs(Lv5Angle[l])));
                 b.RotateX();
             }
         }
@@ -57,7 +57,7 @@ public class Character02 : Character
             {
                 Bullet b = BulletUtilsHelper.Create(mTemplate.Bullet, this, mLevel, mIsShowScene, mFirePos.position);
                 b.transform.rotation = Quaternion.AngleAxis(Lv3Angle[l], Vector3.forward);
-                b.Shot(GetRotatedVector(right, Lv3Angle[l]) * v / Mathf.Cos(Mathf.Deg2Rad * Mathf.Abs(Lv3Angle[l])));
+                b.Shot(GetRotatedVector(right, Lv3Angle[l]) * speed / Mathf.Cos(Mathf.Deg2Rad * Mathf.Abs(Lv3Angle[l])));
                 b.RotateX();
             }
         }
@@ -67,7 +67,7 @@ public class Character02 : Character
             {
                 Bullet b = BulletUtilsHelper.Create(mTemplate.Bullet, this, mLevel, mIsShowScene, mFirePos.position);
                 b.transform.rotation = Quaternion.AngleAxis(Lv1Angle[l], Vector3.forward);
-                b.Shot(GetRotatedVector(right, Lv1Angle[l]) * v / Mathf.Cos(Mathf.Deg2Rad * Mathf.Abs(Lv1Angle[l])));
+                b.Shot(GetRotatedVector(right, Lv1Angle[l]) * speed / Mathf.Cos(Mathf.Deg2Rad * Mathf.Abs(Lv1Angle[l])));
                 b.RotateX();
             }
         }

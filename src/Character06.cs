@@ -23,8 +23,8 @@ public class Character06 : Character
     {
         // Chance a shot can be recycled: 50% at level 5 and up, 30% at level 3 and up, otherwise
         // 20%.
-        float race = mLevel >= 5 ? 0.5f : (mLevel >= 3 ? 0.3f : 0.2f);
-        bool recycle = Random.Range(0, 1f) <= race;
+        float recycleChance = mLevel >= 5 ? 0.5f : (mLevel >= 3 ? 0.3f : 0.2f);
+        bool recycle = Random.Range(0, 1f) <= recycleChance;
         Bullet bullet = BulletUtilsHelper.Create(mTemplate.Bullet, this, mLevel, mIsShowScene, mFirePos.position);
         bullet.SetRecyclable(recycle);
         bullet.Shot(transform.right * 30);

@@ -424,10 +424,10 @@ public class CharacterIntroTip : MonoBehaviour
     /// </summary>
     public static CharacterIntroTip Create(Transform parent, Vector2 pos, string str, int type)
 	{
-        GameObject prefab = YHUtils.Instantiate("UI/Prefabs/CharacterScene/CharacterIntroTip", parent);
+        GameObject tipObject = YHUtils.Instantiate("UI/Prefabs/CharacterScene/CharacterIntroTip", parent);
         // The prefab carries no CharacterIntroTip of its own. It is added here, so a second Create
         // gives a separate instance.
-        CharacterIntroTip introTip = prefab.AddComponent<CharacterIntroTip>();
+        CharacterIntroTip introTip = tipObject.AddComponent<CharacterIntroTip>();
         introTip.mParent = parent;
         introTip.mPosition = pos;
         introTip.mContent = str;

@@ -181,10 +181,10 @@ public partial class CharacterScene : SceneBase
     /// </summary>
     private void RefreshFragment()
     {
-        int mCurrentFragment = mSelectItem.mCurrentFragment;
-        int mNeedFragment = mSelectItem.mNeedFragment;
-        bool flag = mSelectItem.IsMaxLevel();
-        if (flag || mCurrentFragment < mNeedFragment)
+        int currentFragment = mSelectItem.mCurrentFragment;
+        int needFragment = mSelectItem.mNeedFragment;
+        bool isMaxLevel = mSelectItem.IsMaxLevel();
+        if (isMaxLevel || currentFragment < needFragment)
         {
             if (mSelectItem.mIsUnlock)
             {
@@ -193,9 +193,9 @@ public partial class CharacterScene : SceneBase
             }
         }
         // Ratio of held to needed fragments, e.g. 15 of 20 gives 0.75; above 1 when more are held.
-        ccFragmentPro_Image.fillAmount = 1f * (float)mCurrentFragment / (float)mNeedFragment;
-        bool flag2 = mCurrentFragment >= mNeedFragment;
-        if (flag2 && mSelectItem.mIsUnlock)
+        ccFragmentPro_Image.fillAmount = 1f * currentFragment / needFragment;
+        bool hasEnoughFragments = currentFragment >= needFragment;
+        if (hasEnoughFragments && mSelectItem.mIsUnlock)
         {
             // Ready to upgrade: shows the text of the next level from mIntros, so mLevel + 1 must
             // stay within the split list.
@@ -203,16 +203,15 @@ public partial class CharacterScene : SceneBase
         }
         else
         {
-            ccFragmentCountLabel_Text.text = string.Format("{0}[{1}/{2}]", StringTemplate.Tem("@5114").text, mCurrentFragment, mNeedFragment);
+            ccFragmentCountLabel_Text.text = string.Format("{0}[{1}/{2}]", StringTemplate.Tem("@5114").text, currentFragment, needFragment);
         }
-        ccReddot.SetActive(flag2);
-        ccUPStarBtn_CustomButton.setEnable(flag2);
+        ccReddot.SetActive(hasEnoughFragments);
+        ccUPStarBtn_CustomButton.setEnable(hasEnoughFragments);
         // Dimmed at max level even though the button stays enabled when enough fragments are held;
         // the click handler then does nothing but refresh.
-        ccUPStarBtn_Image.color = flag2 && !flag ? Color.white : Color.black;
-        ccUPStarBtnLabel_Text.color = flag2 && !flag ? Color.white : new Color(0.9f, 0.9f, 0.9f);
-        string id = mSelectItem.mIsUnlock ? "@5107" : "@5108";
-        ccUPStarBtnLabel_Text.text = StringTemplate.Tem(id).text;
+        ccUPStarBtn_Image.color = hasEnoughFragments && !isMaxLevel ? Color.white : Color.black;
+        ccUPStarBtnLabel_Text.color = hasEnoughFragments && !isMaxLevel ? Color.white : new Color(0.9f, 0.9f, 0.9f);
+        ccUPStarBtnLabel_Text.text = StringTemplate.Tem(mSelectItem.mIsUnlock ? "@5107" : "@5108").text;
     }
 
     /// <summary>
@@ -250,12 +249,12 @@ public partial class CharacterScene : SceneBase
     {
         // Fill fraction of current over total ability; below 0.3 the icon and numbers turn red,
         // e.g. 2 of 10 gives 0.2.
-        float num = 1f * (float)mSelectItem.mCurrentAbility / (float)mSelectItem.mTotalAbility;
-        ccAbilityPro_Image.fillAmount = num;
-        bool flag = num < 0.3f;
-        ccAbilityIcon_Image.color = (flag ? Color.red : Color.white);
-        string text = flag ? "<color=#ff0000>" : "<color=#ffffff>";
-        ccAbilityName_Text.text = string.Format("{0}{1}[{2}/{3}]</color>", StringTemplate.Tem("@5105").text, text, mSelectItem.mCurrentAbility, mSelectItem.mTotalAbility);
+        float abilityRatio = 1f * mSelectItem.mCurrentAbility / mSelectItem.mTotalAbility;
+        ccAbilityPro_Image.fillAmount = abilityRatio;
+        bool isLow = abilityRatio < 0.3f;
+        ccAbilityIcon_Image.color = (isLow ? Color.red : Color.white);
+        string colorTag = isLow ? "<color=#ff0000>" : "<color=#ffffff>";
+        ccAbilityName_Text.text = string.Format("{0}{1}[{2}/{3}]</color>", StringTemplate.Tem("@5105").text, colorTag, mSelectItem.mCurrentAbility, mSelectItem.mTotalAbility);
     }
 
     /// <summary>
@@ -431,12 +430,12 @@ public partial class CharacterScene : SceneBase
     /// </summary>
     private bool GetEquipBtnCanClick()
     {
-        bool flag = mSelectItem.mIsUnlock;
+        bool canClick = mSelectItem.mIsUnlock;
         if (mSelectItem.mIsTired)
         {
-            flag = false;
+            canClick = false;
         }
-        return flag;
+        return canClick;
     }
 
     private void RefreshEquipBtn()
@@ -535,47 +534,44 @@ public partial class CharacterScene : SceneBase
     /// </summary>
     private void RefreshIntrosLayer()
     {
-        int mLevel = mSelectItem.mLevel;
-        bool mIsUnlock = mSelectItem.mIsUnlock;
-        bool flag = false;
-        GameObject go = null;
+        int level = mSelectItem.mLevel;
+        bool isUnlock = mSelectItem.mIsUnlock;
+        bool isLit = false;
+        GameObject iconObject = null;
         string icon = mSelectItem.mTemplate.Bullet.Icon;
         for (int i = 0; i < 5; i++)
         {
-            flag = mIsUnlock && i < mLevel;
-            GameObject gameObject = ccIntrosLayer.FindGameObjectByName(string.Format("Intros{0:D2}", i + 1));
+            isLit = isUnlock && i < level;
+            GameObject introSlot = ccIntrosLayer.FindGameObjectByName(string.Format("Intros{0:D2}", i + 1));
             ccIntrosLayer.FindGameObjectByName(string.Format("Line{0:D2}", i + 1)).GetComponent<Image>().color =
-                flag ? Color.white : Color.gray;
-            gameObject.FindGameObjectByName("Cover").SetActive(!flag);
-            gameObject.FindGameObjectByName("Lock").SetActive(!flag);
-            go = gameObject.FindGameObjectByName("Icon");
-            if (flag)
+                isLit ? Color.white : Color.gray;
+            introSlot.FindGameObjectByName("Cover").SetActive(!isLit);
+            introSlot.FindGameObjectByName("Lock").SetActive(!isLit);
+            iconObject = introSlot.FindGameObjectByName("Icon");
+            if (isLit)
             {
-                go.SetActive(true);
-                go.GetComponent<Image>().sprite = UGUIAtlas.GetSprite(UGUIAtlas.AtlasType.Icon, icon);
+                iconObject.SetActive(true);
+                iconObject.GetComponent<Image>().sprite = UGUIAtlas.GetSprite(UGUIAtlas.AtlasType.Icon, icon);
             }
             else
             {
-                go.SetActive(false);
+                iconObject.SetActive(false);
             }
         }
     }
 
     private void ShowCharacterIntroTip(int idx, Vector3 pos, string str)
     {
-        int mLevel = mSelectItem.mLevel;
+        int level = mSelectItem.mLevel;
         // Slot idx is shown as locked until the level reaches it; the tip text then gets the
         // unlock-level line added.
-        if (!mSelectItem.mIsUnlock || mLevel < idx)
+        if (!mSelectItem.mIsUnlock || level < idx)
         {
-            string text = StringTemplate.Tem(mCharacterTemplate.Nickname).text;
-            string value = string.Format(StringTemplate.Tem("@5000").text, "", idx);
-            str += value;
+            str += string.Format(StringTemplate.Tem("@5000").text, "", idx);
         }
         else
         {
-            string value2 = StringTemplate.Tem("@5000_1").text;
-            str += value2;
+            str += StringTemplate.Tem("@5000_1").text;
         }
         mCharacterIntroTip = CharacterIntroTip.Create(ccIntrosLayerTransform, pos, str, 1);
     }

@@ -1213,12 +1213,12 @@ public partial class CharacterScene : SceneBase
 		// The first item flagged mIsUse becomes both the equipped and the selected item. This
 		// method expects at least one item in mItems to carry that flag. Otherwise mSelectItem
 		// keeps whatever it held before, and its mCIndex is read from that.
-		foreach (CharacterItem mItem in mItems)
+		foreach (CharacterItem item in mItems)
 		{
-			if (mItem.mIsUse)
+			if (item.mIsUse)
 			{
-				mUsedItem = mItem;
-				mSelectItem = mItem;
+				mUsedItem = item;
+				mSelectItem = item;
 				mSelectItem.Selected();
 				break;
 			}

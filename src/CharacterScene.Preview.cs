@@ -60,8 +60,7 @@ public partial class CharacterScene : SceneBase
             // back at its 60 degree rest pose.
             mCharacter.transform.DOLocalRotate(new Vector3(0, 60f, 0), 0.5f).SetEase(Ease.InSine).OnComplete(() =>
             {
-                bool isCanClick = GetEquipBtnCanClick();
-                RefreshEquipBtnAction(isCanClick);
+                RefreshEquipBtnAction(GetEquipBtnCanClick());
 
                 DoBtnScaleAction(ccPreviewBtnTransform, "PreviewBtnAction");
                 RemoveShowBoard();
