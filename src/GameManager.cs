@@ -124,8 +124,7 @@ public class GameManager
         {
             // The bundled Ads config is loaded only when nothing is held yet. Remote params from
             // RefreshRemoteParams replace it later and are not overwritten here.
-            var json = Resources.Load<TextAsset>("AdsControl/Ads").text;
-            mAdsJson = JsonMapper.ToObject(json);
+            mAdsJson = JsonMapper.ToObject(Resources.Load<TextAsset>("AdsControl/Ads").text);
 
             RefreshCloudParams();
         }
@@ -249,7 +248,7 @@ public class GameManager
     public int GetFakeLevelIndex()
     {
         int lvIndx = CurrentLevel;
-        int maxLvIndx = (int)GlobalTemplate.Tem((object)("MaxLevel")).value;
+        int maxLvIndx = (int)GlobalTemplate.Tem("MaxLevel").value;
 
         if (lvIndx > maxLvIndx)
         {
@@ -268,7 +267,7 @@ public class GameManager
 
         // The template key is the wrapped index zero-padded to three digits, so index 7 looks up
         // "Lv007".
-        return LevelTemplate.Tem((object)(string.Format("Lv{0:D3}", lvIndx)));
+        return LevelTemplate.Tem(string.Format("Lv{0:D3}", lvIndx));
     }
         
     //游戏死亡
@@ -376,7 +375,7 @@ public class GameManager
         // 不存在，增加初始游戏币
         if (PlayerPrefs.GetInt("InitedCash", 0) != 1)
         {
-            int initCount = (int)GlobalTemplate.Tem((object)"InitCash").value;
+            int initCount = (int)GlobalTemplate.Tem("InitCash").value;
             AddCashCount(initCount, "initCash");
             PlayerPrefs.SetInt("InitedCash", 1);
             PlayerPrefs.Save();
@@ -422,16 +421,16 @@ public class GameManager
         GameObject.Destroy(go, 3f);
     }
 
-    public void ShowCashAddtionAction(int addtion, float p, float d)
+    public void ShowCashAddtionAction(int addtion, float duration, float delay)
     {
         int cur = GetCashCount();
-        int v = cur + addtion;
+        int targetCash = cur + addtion;
         // Only animates the displayed number from the current balance to balance + addtion. The
         // stored cash is not changed, and mGameScene must be set or the setter throws.
-        DOTween.To(() => cur, (a) => { cur = a; mGameScene.RefreshCash(cur); }, v, p).SetUpdate(true).SetEase(Ease.Linear).SetDelay(d);
+        DOTween.To(() => cur, (a) => { cur = a; mGameScene.RefreshCash(cur); }, targetCash, duration).SetUpdate(true).SetEase(Ease.Linear).SetDelay(delay);
     }
 
-    public void ShowDiamondAddtionAction(int addtion, float p, float d)
+    public void ShowDiamondAddtionAction(int addtion, float duration, float delay)
     {
 
     }
@@ -534,12 +533,12 @@ public class GameManager
         Track(eventName, new Dictionary<string, object>());
     }
 
-    public void TrackCurrency(string type, int addOrReduce, int mChange, int left, string reason)
+    public void TrackCurrency(string type, int addOrReduce, int change, int left, string reason)
     {
         Dictionary<string, object> data = new Dictionary<string, object>();
         data["moneytype"] = type;
         data["addorreduce"] = addOrReduce;
-        data["mchange"] = mChange;
+        data["mchange"] = change;
         data["moneyleft"] = left;
         data["reason"] = reason;
         Track("ohayoo_game_moneyflow", data);
@@ -553,10 +552,8 @@ public class GameManager
         {
             RemoteParamsIsRefresh = true;
 
-            JsonData jsonData = (JsonData)ret;
-
             // 更新广告信息
-            mAdsJson = jsonData;
+            mAdsJson = ret;
 
             // 广告信息初始化
             RefreshCloudParams();
@@ -911,19 +908,19 @@ public class GameManager
             name = "ErrorDefault";
         }
 
-        GameObject inst_obj = YHUtils.Instantiate("Effect/" + name, parent);
-        inst_obj.transform.position = pos;
+        GameObject effect = YHUtils.Instantiate("Effect/" + name, parent);
+        effect.transform.position = pos;
 
-        if (delayDestroy > 0) GameObject.Destroy(inst_obj, delayDestroy);
+        if (delayDestroy > 0) GameObject.Destroy(effect, delayDestroy);
 
         if (save)
         {
             // Only the most recent saved effect is kept. Saving a new one drops the reference to
             // the previous one without stopping it.
-            mLastEffectEffect = inst_obj.GetComponent<ParticleSystem>();
+            mLastEffectEffect = effect.GetComponent<ParticleSystem>();
         }
 
-        return inst_obj.transform;
+        return effect.transform;
     }
 
     private ParticleSystem mLastEffectEffect;

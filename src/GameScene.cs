@@ -599,10 +599,10 @@ public class GameScene : SceneBase
 
     private void InitKnife()
     {
-        string name = this.mCharacterTemplate.Bullet.Icon;
+        string iconName = this.mCharacterTemplate.Bullet.Icon;
         for (int i = 0, cnt = this.mCharacter.mKnifeCount; i < cnt; i++)
         {
-            this.AddKnifeUI(name);
+            this.AddKnifeUI(iconName);
         }
         // The counter sits just above the visible part of the strip. With MaxShowKnifeCount 12
         // this gives y = 12 / 2 * 70 + 35 = 455, which assumes each knife row is 70 high.
@@ -614,10 +614,10 @@ public class GameScene : SceneBase
     {
         if (count > 0)
         {
-            string name = this.mCharacterTemplate.Bullet.Icon;
+            string iconName = this.mCharacterTemplate.Bullet.Icon;
             for (int i = 0; i < count; i++)
             {
-                this.AddKnifeUI(name);
+                this.AddKnifeUI(iconName);
             }
         }
         else if (count < 0)
@@ -632,28 +632,28 @@ public class GameScene : SceneBase
 
     private void AddKnifeUI(string iconName)
     {
-        GameObject kn = YHUtils.Instantiate("UI/Prefabs/GameScene/Knife", this.ccKnifeLayerTransform);
+        GameObject knife = YHUtils.Instantiate("UI/Prefabs/GameScene/Knife", this.ccKnifeLayerTransform);
         // Only the first MaxShowKnifeCount knives are visible. Later ones stay inactive and keep
         // the prefab sprite, which is why the parameterless RefreshKnife touches active children
         // only.
-        if (kn.transform.GetSiblingIndex() >= this.MaxShowKnifeCount)
+        if (knife.transform.GetSiblingIndex() >= this.MaxShowKnifeCount)
         {
-            kn.SetActive(false);
+            knife.SetActive(false);
         }
         else
         {
-            kn.GetComponent<Image>().sprite = UGUIAtlas.GetSprite(UGUIAtlas.AtlasType.Icon, iconName);
+            knife.GetComponent<Image>().sprite = UGUIAtlas.GetSprite(UGUIAtlas.AtlasType.Icon, iconName);
         }
     }
 
     private void RefreshKnife()
     {
-        string name = this.mCharacterTemplate.Bullet.Icon;
+        string iconName = this.mCharacterTemplate.Bullet.Icon;
         foreach (Transform tr in this.ccKnifeLayerTransform)
         {
             if (tr.gameObject.activeSelf)
             {
-                tr.GetComponent<Image>().sprite = UGUIAtlas.GetSprite(UGUIAtlas.AtlasType.Icon, name);
+                tr.GetComponent<Image>().sprite = UGUIAtlas.GetSprite(UGUIAtlas.AtlasType.Icon, iconName);
             }
         }
     }

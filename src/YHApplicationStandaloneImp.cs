@@ -109,14 +109,12 @@ public class YHApplicationStandaloneImp : YHApplication
     public override bool IsIncentivizedAdAvailable()
     {
         // Unlike the other ad checks, this ignores AdsDisable.
-        bool b = UnityEngine.Random.Range(0, 2) == 0;
-        return b;
+        return UnityEngine.Random.Range(0, 2) == 0;
     }
 
     public override bool IsIncentivizedAdAvailableForTag(String tag)
     {
-        bool b = UnityEngine.Random.Range(0, 2) == 0;
-        return b;
+        return UnityEngine.Random.Range(0, 2) == 0;
     }
 
     public override void ShowIncentivizedAd(Action<bool> completed, float maxWaitingtimeForRewards)
