@@ -7,7 +7,7 @@ public static class Program
 {
     public static void Main()
     {
-        GameApplication app = GameApplication.Instance;
+        _ = GameApplication.Instance;
         ConfigManager.Initialize();
         GameManager gm = GameManager.getInstance();
         gm.CheckInitCash();

@@ -83,9 +83,9 @@ public class GameWorldMap : MonoBehaviour
                 b.mJumpBoard = Link<JumpBoard>(j, "mJumpBoard", objects);
                 if (j.ContainsKey("mSuccessionBoards"))
                 {
-                    foreach (JsonData k in j["mSuccessionBoards"])
+                    foreach (JsonData index in j["mSuccessionBoards"])
                     {
-                        b.mSuccessionBoards.Add(Comp<ActionBoard>(objects[(int)k]));
+                        b.mSuccessionBoards.Add(Comp<ActionBoard>(objects[(int)index]));
                     }
                 }
             }

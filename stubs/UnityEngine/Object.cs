@@ -74,9 +74,9 @@ namespace UnityEngine
         public void SetActive(bool value)
         {
             if (value == active) return;
-            bool was = activeInHierarchy;
+            bool wasActive = activeInHierarchy;
             active = value;
-            if (was != activeInHierarchy) EngineLoop.ActiveChanged(this, !was);
+            if (wasActive != activeInHierarchy) EngineLoop.ActiveChanged(this, !wasActive);
         }
 
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));

@@ -65,7 +65,7 @@ namespace UnityEngine
         {
             if (p == parentT) return;
             var pos = position; var rot = rotation; var scale = lossyScale;
-            bool was = gameObject.activeInHierarchy;
+            bool wasActive = gameObject.activeInHierarchy;
             parentT?.children.Remove(this);
             parentT = p;
             p?.children.Add(this);
@@ -76,7 +76,7 @@ namespace UnityEngine
                 var ps = p != null ? p.lossyScale : Vector3.one;
                 ls = new Vector3(Div(scale.x, ps.x), Div(scale.y, ps.y), Div(scale.z, ps.z));
             }
-            if (was != gameObject.activeInHierarchy) EngineLoop.ActiveChanged(gameObject, !was);
+            if (wasActive != gameObject.activeInHierarchy) EngineLoop.ActiveChanged(gameObject, !wasActive);
         }
     }
 

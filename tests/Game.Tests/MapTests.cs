@@ -9,12 +9,12 @@ public class MapTests : GameTest
 {
     GameWorldMap mMap;
 
-    T E<T>(int entry) where T : Component => mMap.LevelNode.transform.GetChild(entry).GetComponent<T>();
+    T Entry<T>(int entry) where T : Component => mMap.LevelNode.transform.GetChild(entry).GetComponent<T>();
 
     List<JumpBoard> Chain()
     {
         var chain = new List<JumpBoard>();
-        for (JumpBoard b = E<JumpBoard>(0); b; b = b.NextBoard)
+        for (JumpBoard b = Entry<JumpBoard>(0); b; b = b.NextBoard)
         {
             chain.Add(b);
         }
@@ -47,24 +47,24 @@ public class MapTests : GameTest
         Assert.Same(mMap.transform, mMap.LevelNode.transform.parent);
         Assert.Equal(17, mMap.LevelNode.transform.childCount);
         List<JumpBoard> chain = Chain();
-        Assert.Equal(new[] { E<JumpBoard>(0), E<JumpBoard>(5), E<JumpBoard>(11), E<JumpBoard>(16) }, chain);
+        Assert.Equal(new[] { Entry<JumpBoard>(0), Entry<JumpBoard>(5), Entry<JumpBoard>(11), Entry<JumpBoard>(16) }, chain);
         Assert.Equal(new[] { JumpBoard.JType.normal, JumpBoard.JType.normal, JumpBoard.JType.final, JumpBoard.JType.rostrum }, chain.Select(b => b.mType));
         Assert.Equal(new[] { 5f, 3f, 1.5f }, new[] { chain[2].HighestPoint, chain[2].JumpPoint, chain[2].JumpTime });
 
-        Balloon balloon = E<Balloon>(13);
-        Assert.Same(E<ActionBoard>(12), balloon.mActionBoard);
-        Assert.Same(E<JumpBoard>(11), balloon.mJumpBoard);
-        Assert.Equal(new[] { E<ActionBoard>(14) }, balloon.mSuccessionBoards);
-        Assert.Same(E<ActionBoard>(8), E<ActionBoard>(6).mSuccessionExplodeBoard);
-        Assert.Equal(ActionBoard.AType.metal, E<ActionBoard>(3).mType);
+        Balloon balloon = Entry<Balloon>(13);
+        Assert.Same(Entry<ActionBoard>(12), balloon.mActionBoard);
+        Assert.Same(Entry<JumpBoard>(11), balloon.mJumpBoard);
+        Assert.Equal(new[] { Entry<ActionBoard>(14) }, balloon.mSuccessionBoards);
+        Assert.Same(Entry<ActionBoard>(8), Entry<ActionBoard>(6).mSuccessionExplodeBoard);
+        Assert.Equal(ActionBoard.AType.metal, Entry<ActionBoard>(3).mType);
 
-        ActionData motion = E<ActionData>(14);
+        ActionData motion = Entry<ActionData>(14);
         Assert.True(motion.mMove && motion.mMoveIsLoop && !motion.mMultiMove);
         Assert.Equal(new Vector3(39, 1.5f, 0), motion.mMoveEndPosition);
         Assert.Equal(Ease.OutSine, motion.mMoveEase1);
         Assert.Equal(0.3f, motion.mMoveDelay2);
-        Assert.Equal(new Vector3(39, 3.5f, 0), E<ActionBoard>(14).transform.localPosition);
-        Assert.Equal(WorldItem.iTag.knife, E<WorldItem>(10).mTag);
+        Assert.Equal(new Vector3(39, 3.5f, 0), Entry<ActionBoard>(14).transform.localPosition);
+        Assert.Equal(WorldItem.iTag.knife, Entry<WorldItem>(10).mTag);
     }
 
     [Theory]
@@ -89,7 +89,7 @@ public class MapTests : GameTest
         Build();
         Step(0.1f);
 
-        WorldItem[] items = { E<WorldItem>(4), E<WorldItem>(10) };
+        WorldItem[] items = { Entry<WorldItem>(4), Entry<WorldItem>(10) };
         string Shown(WorldItem w) => string.Join(",", w.transform.Cast<Transform>().Where(t => t.gameObject.activeSelf).Select(t => t.name));
         Assert.All(items, w => Assert.Equal("ItemKnife02", Shown(w)));
 
@@ -103,10 +103,10 @@ public class MapTests : GameTest
         Build();
 
         Step(1.4f);
-        Near(new Vector3(5, 4.5f, 0), E<ActionBoard>(3).transform.localPosition);
+        Near(new Vector3(5, 4.5f, 0), Entry<ActionBoard>(3).transform.localPosition);
         Step(1.4f);
-        Near(new Vector3(5, 1, 0), E<ActionBoard>(3).transform.localPosition);
-        Near(new Vector3(39, 3.5f, 0), E<ActionBoard>(14).transform.localPosition);
+        Near(new Vector3(5, 1, 0), Entry<ActionBoard>(3).transform.localPosition);
+        Near(new Vector3(39, 3.5f, 0), Entry<ActionBoard>(14).transform.localPosition);
     }
 
     [Fact]
